@@ -1,0 +1,7 @@
+/*
+ * Delegate signature for handlers receiving a sender and ItemClickEventArgs.
+ */
+namespace Controls
+{
+	public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
+}
