@@ -108,13 +108,13 @@ namespace DataLibrary.Setting.Types
 			switch (target)
 			{
 				case TargetType.Common:
-					if (FormUtil.AppTarget == FormUtil.AppTargetType.Common)
+					if (FormUtil.AppTarget == AppTarget.Common)
 					{
 						return "G300";
 					}
 					break;
 				case TargetType.Gyomu12:
-					if (FormUtil.AppTarget == FormUtil.AppTargetType.Common)
+					if (FormUtil.AppTarget == AppTarget.Common)
 					{
 						return "G400";
 					}
