@@ -20,7 +20,9 @@ using System.Diagnostics;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.Runtime.InteropServices;
+using System.Threading.Tasks;
 using Microsoft.Web.WebView2.Core;
+using Newtonsoft.Json;
 
 namespace WebMapControl
 {
@@ -284,9 +286,10 @@ namespace WebMapControl
             await webView.EnsureCoreWebView2Async(env);
             if (webView.CoreWebView2 != null)
             {
-                // This is the first navigation. Its completion fires webView_NavigationCompleted,
-                // which switches to the local ResTempl page.
-                webView.Source = new Uri(@"https://maps.googleapis.com/maps/api/staticmap?key=YOUR_API_KEY&center=38.2586,137.6850&zoom=5&size=400x400");
+                // This is the first navigation, to a blank page that needs no network. Its
+                // completion fires webView_NavigationCompleted, which switches to the local
+                // ResTempl page.
+                webView.Source = new Uri("about:blank");
             }
         }
 
@@ -408,10 +411,13 @@ namespace WebMapControl
                     currentMapState = currentState;
                 }
                 // Clearing flgInit makes the next MapUpdate run Init, which reapplies the stored
-                // center, type, zoom, balloon and language.
+                // center, type, zoom, balloon and language. The reloaded page is empty, so the
+                // stored route and markers are drawn again too.
                 flgInit = false;
+                flgPoly = polyList.Count > 0;
+                flgMarker = markerList.Count > 0;
 
-                webView.Refresh();
+                webView.Reload();
             }
         }
 
@@ -500,8 +506,7 @@ namespace WebMapControl
             }
             else
             {
-                // flgPoly is never cleared in this class, so every later MapUpdate calls
-                // DrawPolyline again.
+                // MapUpdate replays it once and clears flgPoly.
                 flgPoly = true;
             }
         }
@@ -587,8 +592,8 @@ namespace WebMapControl
             }
             else
             {
-                // As with flgPoly, the request waits for start-up to complete, and this flag is
-                // never cleared in this class.
+                // As with flgPoly, the request waits for start-up to complete and is replayed
+                // once.
                 flgMarker = true;
             }
         }
@@ -786,9 +791,9 @@ namespace WebMapControl
         public decimal? GetCenterLat()
         {
             decimal? geoData = null;
-            // When the page is not usable, invokeScript returns null and this method returns null.
-            // Otherwise the text form of what it returns is parsed.
-            object cPos = invokeScript("getCenterLat");
+            // When the page is not usable, invokeScriptResult returns null and this method returns
+            // null. Otherwise the text form of the page's answer is parsed.
+            object cPos = invokeScriptResult("getCenterLat");
             decimal data;
             // Parsing uses the current culture's number format. Text that does not parse gives
             // null.
@@ -806,7 +811,7 @@ namespace WebMapControl
         public decimal? GetCenterLng()
         {
             decimal? geoData = null;
-            object cPos = invokeScript("getCenterLng");
+            object cPos = invokeScriptResult("getCenterLng");
             decimal data;
             // Same rules as GetCenterLat, applied to longitude.
             if (!(cPos is null) && decimal.TryParse(cPos.ToString(), out data))
@@ -854,7 +859,7 @@ namespace WebMapControl
         /// , 地図切り替え(ロードマップ、航空写真、標準、交通機関)</returns>
         public string GetMapTypeId()
         {
-            return invokeScript("getMapTypeId").ToString();
+            return invokeScriptResult("getMapTypeId");
         }
 
         /// <summary>
@@ -880,7 +885,7 @@ namespace WebMapControl
         public int? GetZoom()
         {
             int? result = null;
-            object cPos = invokeScript("getZoom");
+            object cPos = invokeScriptResult("getZoom");
             int data;
             // As with the center getters, a null or non-integer result gives null. A fractional
             // text such as "12.5" also gives null, because int.TryParse rejects it.
@@ -935,7 +940,7 @@ namespace WebMapControl
         public bool? GetDispBalloon()
         {
             bool? result = null;
-            object cPos = invokeScript("getDispBalloon");
+            object cPos = invokeScriptResult("getDispBalloon");
             // bool.TryParse accepts only true or false (any casing); anything else gives null.
             if (!(cPos is null) && bool.TryParse(cPos.ToString(), out bool data))
             {
@@ -971,7 +976,7 @@ namespace WebMapControl
         /// <returns>地図のバージョン</returns>
         public string GetMapVer()
         {
-            return invokeScript("getMapVer").ToString();
+            return invokeScriptResult("getMapVer");
         }
         #endregion
 
@@ -996,11 +1001,13 @@ namespace WebMapControl
                 // Replays a polyline requested before start-up. The marker block below does the
                 // same for markers.
                 DrawPolyline();
+                flgPoly = false;
             }
 
             if (flgMarker)
             {
                 DrawMarker();
+                flgMarker = false;
             }
 
             // 描画初期位置の設定
@@ -1064,6 +1071,28 @@ namespace WebMapControl
             // The call is started on the page, and the task from ExecuteScriptFunctionAsync is
             // what this method returns.
             return webView.ExecuteScriptFunctionAsync(scriptName, args);
+        }
+
+        /// <summary>
+        /// Webのスクリプト関数の戻り値を取得する
+        /// </summary>
+        /// <param name="scriptName">スクリプト関数名</param>
+        /// <returns>戻り値の文字列(取得できなかった場合はnull)</returns>
+        private string invokeScriptResult(string scriptName)
+        {
+            if (!(invokeScript(scriptName) is Task<string> task))
+            {
+                return null;
+            }
+            // The script's result arrives through the message loop, so the loop keeps running
+            // while waiting.
+            while (!task.IsCompleted)
+            {
+                Application.DoEvents();
+            }
+            // The result is JSON: a number, boolean or string gives its text in the current
+            // culture, as the getters parse it, and null gives null.
+            return task.Status == TaskStatus.RanToCompletion ? JsonConvert.DeserializeObject(task.Result)?.ToString() : null;
         }
         #endregion
 
