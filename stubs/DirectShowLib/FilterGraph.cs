@@ -27,7 +27,6 @@ namespace DirectShowLib
         private long position;
         private long stamp = Stopwatch.GetTimestamp();
         private double rate = 1.0;
-        private int volume;
         private bool completed;
         private IntPtr notifyWindow, notifyData;
         private int notifyMessage;
@@ -119,22 +118,19 @@ namespace DirectShowLib
 
         private int SetState(FilterState newState)
         {
+            // 実行中はタイマーでレンダラを再描画させ、終端を調べる
+            if (newState == FilterState.Running && this.timer == null)
+            {
+                this.timer = new Timer();
+                this.timer.Interval = 66;
+                this.timer.Tick += this.Timer_Tick;
+            }
             this.position = this.Position;
             this.stamp = Stopwatch.GetTimestamp();
             this.state = newState;
-            if (newState == FilterState.Running)
+            if (this.timer != null)
             {
-                if (this.timer == null)
-                {
-                    this.timer = new Timer();
-                    this.timer.Interval = 66;
-                    this.timer.Tick += this.Timer_Tick;
-                }
-                this.timer.Start();
-            }
-            else if (this.timer != null)
-            {
-                this.timer.Stop();
+                this.timer.Enabled = newState == FilterState.Running;
             }
             this.Repaint();
             return 0;
@@ -240,8 +236,7 @@ namespace DirectShowLib
 
         public int put_Volume(int lVolume)
         {
-            // 音は出さない（DirectSound レンダラの代替）。値だけ持つ
-            this.volume = lVolume;
+            // 音は出さない（DirectSound レンダラの代替）
             return 0;
         }
 
