@@ -1,29 +1,29 @@
 namespace DataLibrary.Db.Types
 {
     /// <summary>
-    /// 違反の種類
+    /// 違反の種類（値は DrawingUtil.DrawSubLegendLabel の違反コードと同じ：4 アイドリング、6 長時間運転、7 エンジン回転数超過）
     /// </summary>
     public enum ViolationType
     {
-        /// <summary>すべての違反（違反なし）</summary>
-        All,
+        /// <summary>すべての違反（特定の違反なし）</summary>
+        All = -1,
         /// <summary>速度超過</summary>
-        Overspeed,
+        Overspeed = 0,
         /// <summary>急加速</summary>
-        Accel,
+        Accel = 1,
         /// <summary>急減速</summary>
-        Decel,
+        Decel = 2,
         /// <summary>急ハンドル</summary>
-        Swerve,
+        Swerve = 3,
         /// <summary>アイドリング</summary>
-        Idling,
+        Idling = 4,
         /// <summary>G検知</summary>
-        GDetection,
+        GDetection = 5,
         /// <summary>長時間運転</summary>
-        LongRun,
+        LongRun = 6,
         /// <summary>エンジン回転数超過</summary>
-        OverEnginespeed,
+        OverEnginespeed = 7,
         /// <summary>速度変化トリガ</summary>
-        VelocityGDetection
+        VelocityGDetection = 8
     }
 }

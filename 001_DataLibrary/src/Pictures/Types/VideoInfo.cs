@@ -2728,7 +2728,7 @@ namespace DataLibrary.Pictures.Types
                         try
                         {
                             // フレーム情報
-                            for (uint i = 0; i + 64 < readbuff.Length; i += 64)
+                            for (uint i = 0; i + 64 <= readbuff.Length; i += 64)
                             {
                                 byte[] keyword = new byte[4];
                                 Array.Copy(readbuff, (long)(i + 60), keyword, 0, 4);

@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Linq;
+using DataLibrary.Db.Types;
+using DataLibrary.Map;
+using DataLibrary.Pictures.Types;
+using DataLibrary.Util;
+using Xunit;
+using static SportsDriveRecorder.Tests.DataLib.CardDataBuilder;
+
+namespace SportsDriveRecorder.Tests.DataLib
+{
+    public class ChapterMp4ReadingTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "chapter-" + Guid.NewGuid().ToString("N"));
+
+        public ChapterMp4ReadingTests() { Directory.CreateDirectory(dir); }
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        // A chapter MP4 (ffmpeg clip plus udat: a movie header and the given blocks), read as
+        // ChapterData reads it.
+        private PictureData Read(params byte[][] blocks)
+        {
+            string mp4 = Path.Combine(dir, "CHAPTER.MP4");
+            WriteClip(mp4);
+            var header = Header(0x10, T0, 0,
+                Option(0x00, 0x01, 0x01, 0x02), Option(0x01, 0x09, 0x01), Option(0x10, 0x03, 0x01));
+            AppendUdat(mp4, new[] { header }.Concat(blocks).ToArray());
+            return new PictureData(mp4, RecType.MOVMangaer, FileInfoData);
+        }
+
+        private static DateTime Local(DateTime jst) =>
+            TimeZoneInfo.ConvertTime(jst, TimeZoneInfo.FindSystemTimeZoneById("Tokyo Standard Time"), TimeZoneInfo.Local);
+
+        private static byte[] At(uint ts, int kmh = 40, byte id = 0x55, byte[] keyword = null) =>
+            Record(T0.AddMilliseconds(ts), ts, 139.7, 35.68, kmh, 0, 0, 0, id, keyword);
+
+        [Fact]
+        public void ReadsTheFramesOfAChapterMp4()
+        {
+            var picture = Read(
+                Concat(Record(T0, 1000, 139.7, 35.68, 40, 0.25, -0.5, 0),
+                       Record(T0, 1500, 139.701, 35.681, 42, 0.5, 0.25, -0.25)),
+                Concat(Record(T0.AddSeconds(1), 2000, 139.702, 35.682, 44, 0, 0, 0),
+                       Record(T0.AddSeconds(1), 2500, 139.703, 35.683, 46, 0, 0, 0)));
+
+            Assert.Empty(picture.Errors);
+            Assert.Equal(1500, picture.GetFrameTimeSpan);
+            var frames = picture.Video.GetCameraFrames(0);
+            Assert.Equal(new[] { 0, 500, 1000, 1500 }, frames.Keys.ToArray());
+            Assert.Equal(new[] { 40, 42, 44, 46 }, frames.Values.Select(f => f.Speed).ToArray());
+            var f1 = frames[500];
+            Assert.Equal(Local(T0), f1.Time);
+            Assert.Equal(Local(T0.AddSeconds(1)), frames[1500].Time);
+            Assert.Equal((int)Math.Round(139.701 * 36000), f1.Longitude);
+            Assert.Equal((int)Math.Round(35.681 * 36000), f1.Latitude);
+            Assert.Equal(new[] { 0.5, 0.25, -0.25 }, new[] { f1.GX, f1.GY, f1.GZ });
+            Assert.Equal(-0.5, frames[0].GY);
+            Assert.True(f1.GPS);
+            Assert.Equal(IconId.NorthEast, f1.Ex.Direction);
+            Assert.Equal("0102", picture.Video.FileVersion);
+            Assert.Equal(TerminalType.Separate, picture.Video.TerminalType);
+            Assert.False(picture.Video.IsCutVideo);
+        }
+
+        [Fact]
+        public void LeavesOutRecordsThatAreNotVideoFrames()
+        {
+            var picture = Read(Concat(At(1000), At(1200, 90, 0xAA), At(1500)));
+
+            Assert.Equal(new[] { 0, 500 }, picture.Video.GetCameraFrames(0).Keys.ToArray());
+            Assert.DoesNotContain(picture.Video.GetCameraFrames(0).Values, f => f.Speed == 90);
+        }
+
+        [Fact]
+        public void AKeywordMismatchEndsItsBlockButNotTheNext()
+        {
+            var picture = Read(
+                Concat(At(1000), At(1200, keyword: new byte[] { 1, 2, 3, 4 }), At(1400)),
+                At(2000));
+
+            Assert.Equal(new[] { 0, 1000 }, picture.Video.GetCameraFrames(0).Keys.ToArray());
+            Assert.Equal(1000, picture.GetFrameTimeSpan);
+        }
+
+        [Fact]
+        public void SignFlagsGiveWestAndSouth_AndAFrameWithoutFixTakesTheFirstFix()
+        {
+            var picture = Read(Concat(
+                Record(T0, 1000, -122.4, -37.8, 10, 0, 0, 0),
+                Record(T0, 1500, double.NaN, double.NaN, 10, 0, 0, 0)));
+
+            var frames = picture.Video.GetCameraFrames(0);
+            Assert.Equal(-(int)Math.Round(122.4 * 36000), frames[0].Longitude);
+            Assert.Equal(-(int)Math.Round(37.8 * 36000), frames[0].Latitude);
+            Assert.Equal(frames[0].Longitude, frames[500].Longitude);
+            Assert.Equal(frames[0].Latitude, frames[500].Latitude);
+        }
+
+        [Fact]
+        public void AnExportedClipIsReadBackAsACutVideo()
+        {
+            var chapter = Read(Concat(At(1000, 20), At(1500, 30)), Concat(At(2000, 40), At(2500, 50)));
+            var cut = new CutVideoKihonInfo(chapter.Video, 500, 1500, 1000, true, false, true, false);
+
+            // The export appends [size]'udat'[FileInfoData][serialized info] to the joined clip.
+            string mp4 = Path.Combine(dir, "CUT.MP4");
+            WriteClip(mp4, 1);
+            byte[] blob = CutVideoUtility.WriteBinaryData(cut);
+            using (var f = new FileStream(mp4, FileMode.Append))
+            {
+                var size = BitConverter.GetBytes((uint)(16 + blob.Length));
+                Array.Reverse(size);
+                f.Write(size, 0, 4);
+                f.Write(new byte[] { (byte)'u', (byte)'d', (byte)'a', (byte)'t' }, 0, 4);
+                f.Write(FileInfoData, 0, 8);
+                f.Write(blob, 0, blob.Length);
+            }
+            var picture = new PictureData(mp4, RecType.MOVMangaer, FileInfoData);
+
+            Assert.True(picture.Video.IsCutVideo);
+            Assert.True(picture.Video.IsDatetime && picture.Video.IsAcceleration);
+            Assert.False(picture.Video.IsSpeed || picture.Video.IsPoint);
+            var frames = picture.Video.GetCameraFrames(0);
+            Assert.Equal(1000, frames.Keys.Last());
+            Assert.Equal(new[] { 30, 40, 50 }, new[] { frames[0].Speed, frames[500].Speed, frames[1000].Speed });
+        }
+    }
+}
