@@ -7,7 +7,8 @@ namespace SportsDriveRecorder.Tests.DataLib
 {
     // Builds recorder card data for tests: a 2-second clip, the header entry and 64-byte frame
     // records of a chapter MP4, and the top-level udat box that points at them (big-endian,
-    // as VideoInfo.readFileYohin14Move reads it).
+    // as VideoInfo.readFileYohin14Move reads it); the same header and records also make a 0401
+    // movie .DAT.
     public static class CardDataBuilder
     {
         public static readonly byte[] Keyword = { 0x4B, 0x45, 0x59, 0x31 };
@@ -86,6 +87,25 @@ namespace SportsDriveRecorder.Tests.DataLib
                 at += entries[i].Length;
             }
             using (var f = new FileStream(mp4Path, FileMode.Append)) f.Write(box, 0, box.Length);
+        }
+
+        // A 0401 movie .DAT: the header padded to 8192 bytes, then the blocks.
+        public static byte[] MovieDat(byte[] header, params byte[][] blocks) =>
+            Concat(new[] { header.Concat(new byte[8192 - header.Length]).ToArray() }.Concat(blocks).ToArray());
+
+        // One block of a 0401 movie .DAT: a 48-byte block header, the frame payloads, then the
+        // records, each with the size of its payload.
+        public static byte[] MovieBlock(params (byte[] Record, byte[] Payload)[] frames)
+        {
+            int data = frames.Sum(f => f.Payload.Length);
+            var b = new byte[48 + data + 64 * frames.Length];
+            Put(b, 0, (uint)b.Length, 4);
+            Put(b, 8, (uint)data, 4);
+            Keyword.CopyTo(b, 28);
+            int at = 48;
+            foreach (var f in frames) { f.Payload.CopyTo(b, at); at += f.Payload.Length; }
+            foreach (var f in frames) { f.Record.CopyTo(b, at); Put(b, at + 36, (uint)f.Payload.Length, 4); at += 64; }
+            return b;
         }
 
         public static byte[] Concat(params byte[][] parts) => parts.SelectMany(p => p).ToArray();

@@ -2312,6 +2312,10 @@ namespace DataLibrary.Pictures.Types
                             {
                                 blockAudioTotal += videoAddrsChuckInfo.frameSize;
                             }
+                            else if (videoAddrsChuckInfo.ID == 0xAA)
+                            {
+                                blockGpsTotal += videoAddrsChuckInfo.frameSize;
+                            }
 
                             videoAddrsChuckInfo.addrs = _addrs;
                             _addrs += videoAddrsChuckInfo.frameSize;
