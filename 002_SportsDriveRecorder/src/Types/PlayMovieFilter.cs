@@ -200,6 +200,40 @@ namespace SportsDriveRecorder.Types
 
         #endregion //プロパティ
 
+        #region コンストラクタ
+        /// <summary>
+        /// 動画のフィルタグラフを作成し、描画キャンパスに表示する準備をする
+        /// </summary>
+        /// <param name="chapterData">動画情報</param>
+        /// <param name="parent">描画キャンパス</param>
+        public PlayMovieFilter(ChapterData chapterData, Control parent)
+        {
+            this.chapterData = chapterData;
+            this.parent = parent;
+            this.srcRct = new DsRect();
+
+            FilterGraph filterGraph = new FilterGraph();
+            this.graphBuilder = (IGraphBuilder)filterGraph;
+            this.mediaControl = (IMediaControl)filterGraph;
+            this.mediaEventEx = (IMediaEventEx)filterGraph;
+            this.mediaSeeking = (IMediaSeeking)filterGraph;
+            this.basicAudio = (IBasicAudio)filterGraph;
+            this.vmr9 = (IBaseFilter)new VideoMixingRenderer9();
+            this.whiteListManager = new WhiteListManager(this.vmr9);
+
+            try
+            {
+                this.CreatePlayMovieFilter(chapterData.PathMp4);
+            }
+            catch
+            {
+                // 作成できなかったグラフの描画イベントを外す
+                this.RemoveHandlers();
+                throw;
+            }
+        }
+        #endregion
+
         #region 解放
         /// <summary>
         /// 再生を停止してリソースを解放
