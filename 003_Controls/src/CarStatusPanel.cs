@@ -165,7 +165,7 @@ namespace Controls{
 			float x2 = w / 2 + 3;
 
 			bool IsEmptySelectNow;
-			if(clientPoint.X > x1 && clientPoint.Y < h*(w-x1)/(x2-x1)){
+			if(clientPoint.X > x1 && clientPoint.Y > h*(x2-clientPoint.X)/(x2-x1)){
 				IsEmptySelectNow = true;
 			}else{
 				IsEmptySelectNow = false;

@@ -1,6 +1,6 @@
 /*
- * Event data of DragControlEventHandler: which threshold line was dragged, a row (horizontal) or a
- * column (vertical) line, and its index in RowDragLines or ColDragLines.
+ * Event data of DragControlEventHandler: which threshold line was dragged, one of RowDragLines (a
+ * vertical line at an x value) or of ColDragLines (a horizontal line at a y value), and its index.
  */
 using System;
 
@@ -21,7 +21,7 @@ namespace Controls
 		}
 
 		/// <summary>
-		/// 横線（行）なら true、縦線（列）なら false
+		/// RowDragLines の線（縦線）なら true、ColDragLines の線（横線）なら false
 		/// </summary>
 		public bool IsRowLine
 		{

@@ -67,6 +67,11 @@ namespace Controls{
 		/// </summary>
 		/// <param name="pe">描画のイベントオブジェクト</param>
 		protected override void OnPaint(PaintEventArgs pe){
+			float width=Width;
+			float height=Height;
+			if (width<=0 || height<=0) {
+				return;
+			}
 			Bitmap BackBmp			= new Bitmap(Width,Height);			// ダブルバッファリング用のパレットを設定
 			Graphics BackImage		= Graphics.FromImage(BackBmp);		// ダブルバッファリング用の画材を作成
 			PaintEventArgs fpaint	= new PaintEventArgs(BackImage,new Rectangle(0,0,BackBmp.Width,BackBmp.Height));
@@ -75,11 +80,6 @@ namespace Controls{
 			// into the buffer, through the base implementation.
 			base.OnPaintBackground(fpaint);								// 表面に絵を書くコントロールの場合は、バッファの準備の段階で背景となる色や表面を準備する。
 
-			float width=Width;
-			float height=Height;
-			if (width<=0 || height<=0) {
-				return;
-			}
 			Pen							mybrackPen				= new Pen(ForeColor);
 			SolidBrush					myBrack					= new SolidBrush(ForeColor);
 			SolidBrush					mycolor					= new SolidBrush(MeterColor);

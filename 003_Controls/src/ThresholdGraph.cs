@@ -334,8 +334,8 @@ namespace Controls
 			pTmp1 = this.GetPoint(0, 0);
 			gBottom = pTmp1.Y + verticalBase;
 
-			g.DrawLine(this.penGraph,start,calc);
-			g.DrawLine(this.penGraph,calc,calc2);
+			g.DrawLine(penG,start,calc);
+			g.DrawLine(penG,calc,calc2);
 			ArrayList pointList = new ArrayList();
 			pointList.Add(calc2);
 			Random r = new Random();
@@ -349,9 +349,9 @@ namespace Controls
 				ccc += this.horizontalScale/2;
 			}
 			pointList.Add(pTmp);
-			DrawLines(g,this.penGraph,pointList);
-			g.DrawLine(this.penGraph,pTmp,pTmp2);
-			g.DrawLine(this.penGraph,pTmp2,end);
+			DrawLines(g,penG,pointList);
+			g.DrawLine(penG,pTmp,pTmp2);
+			g.DrawLine(penG,pTmp2,end);
 
 			//draw highlight area
 			SolidBrush brush = new SolidBrush(this.hightlightColor);
