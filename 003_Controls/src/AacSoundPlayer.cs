@@ -279,7 +279,7 @@ namespace Controls
 			if(mediaControl != null) this.mediaControl = null;
 			if(basicAudio != null) this.basicAudio = null;
 			if(audioRenderer != null) this.audioRenderer = null;
-			if(graphBuilder != null) Marshal.ReleaseComObject(graphBuilder);
+			if(graphBuilder != null && Marshal.IsComObject(graphBuilder)) Marshal.ReleaseComObject(graphBuilder);
 			if(File.Exists(filename)) File.Delete(filename);
 			System.GC.Collect();
 		}
