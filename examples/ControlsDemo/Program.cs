@@ -97,7 +97,7 @@ static class Program
         TimeSettingPanel tsp = Put(p, new TimeSettingPanel { Title = "■ 時間帯1", TimeName = "朝", AccidentReason = "通勤ラッシュ", TimePoint = 1.5 }, 10, 200, 973, 96);
         tsp.TimeSlot.SelectAll();
         MountDirComboBox mount = Put(p, new MountDirComboBox(), 10, 310, 240, 30);
-        foreach (string v in new[] { "11", "22", "33", "44", "54" })
+        foreach (string v in "00 11 12 13 14 21 22 23 24 31 32 33 34 41 42 43 44 51 52 53 54".Split(' '))
             mount.Items.Add(new ValueNamePair(v, "取付方向 " + v));
         mount.SelectedIndex = 0;
         Bitmap swatch = new Bitmap(13, 13);
