@@ -7,20 +7,16 @@ using System.Data;
 using System.IO;
 
 using SportsDriveRecorder.Properties;
-using DataLibrary.EventArgs;
 using WebMapControl;
 using SportsDriveRecorder.Const;
-using SportsDriveRecorder.Data;
 using SportsDriveRecorder.Dialogs;
-using SportsDriveRecorder.Graph;
-using SportsDriveRecorder.Graph.Data;
 using SportsDriveRecorder.Types;
 using SportsDriveRecorder.Util;
 using DataLibrary;
+using CommonConst = SportsDriveRecorder.Const.CommonConst;
 using DataLibrary.Db.Types;
 using DataLibrary.Pictures.Types;
 using DataLibrary.Util;
-using DataLibrary.Util.Helper;
 
 namespace SportsDriveRecorder
 {
@@ -424,7 +420,7 @@ namespace SportsDriveRecorder
 
             try
             {
-                if (e.Marker == MarkerType.ColorPeg)
+                if (e.Marker == MarkerType.NORMAL)
                 {
                     // カラートリップの場合
 
@@ -452,7 +448,7 @@ namespace SportsDriveRecorder
 
                     }
                 }
-                else if (e.Marker == MarkerType.EventPeg)
+                else if (e.Marker == MarkerType.EVENT)
                 {
                     // 警告地点イベント走行の場合
 
@@ -465,7 +461,7 @@ namespace SportsDriveRecorder
                         }
                     }
                 }
-                else if (e.Marker == MarkerType.SurveillancePeg)
+                else if (e.Marker == MarkerType.SURVEILLANCE)
                 {
                     // セキュリティ走行の場合
 
@@ -822,7 +818,7 @@ namespace SportsDriveRecorder
                 UpdateFormTitle();
 
                 ////// 地図表示更新
-                if (webMapControl.CurrentMapState == MapState.Error)
+                if (webMapControl.CurrentMapState == MapState.None)
                 {
                     webMapControl.Reload();
                 }
@@ -831,7 +827,7 @@ namespace SportsDriveRecorder
                 if (playMoviePanel.PlayStatus != CommonConst.PlayStatus.Stop)
                 {
                     //// オール or カメラモードかどうかで表示を制御
-                    if (playMoviePanel.CurrentPictureData.Video.TerminalType == TerminalType.Terminal)
+                    if (playMoviePanel.CurrentPictureData.Video.TerminalType == TerminalType.AllInOne)
                     {
                         dispMode = CommonConst.DispMode.AllInOne;
                     }

@@ -284,7 +284,7 @@ public partial class frmMain : Form
             // 再生位置にマーカーを移動
             string key = $"C{vCurrentRowIndex}";
 
-            _ = webMapControl.ChangeActiveMarker(key);
+            webMapControl.ChangeActiveMarker(key);
 
             // サムネイルがなかったら生成してみる
             DataRowView drv = (DataRowView)dgvChapter.CurrentRow.DataBoundItem;
@@ -385,7 +385,7 @@ public partial class frmMain : Form
                 // 再生位置にマーカーを移動
                 string key = $"E{vCurrentRowIndex}";
 
-                _ = webMapControl.ChangeActiveMarker(key);
+                webMapControl.ChangeActiveMarker(key);
             }
         }
         catch (Exception ex)
@@ -434,7 +434,7 @@ public partial class frmMain : Form
                 string key =
                     $"S{vCurrentRowIndex}";
 
-                _ = webMapControl.ChangeActiveMarker(key);
+                webMapControl.ChangeActiveMarker(key);
             }
         }
         catch (Exception ex)
@@ -777,13 +777,13 @@ public partial class frmMain : Form
         if (playMoviePanel.PlayType == Const.CommonConst.PlayType.Movie)
         {
             // 地図
-            _ = webMapControl.RemovePolyLine();
+            webMapControl.RemovePolyLine();
             DrawPolyline(sender.Parent);
         }
         else if (playMoviePanel.PlayType == Const.CommonConst.PlayType.Adventure)
         {
             // 地図
-            _ = webMapControl.RemovePolyLine();
+            webMapControl.RemovePolyLine();
             cardData.GetAdventureChapter(
                 playMoviePanel.AdvProtectInfo,
                 out List<Types.ChapterData> vAdjustList,
@@ -796,7 +796,7 @@ public partial class frmMain : Form
         else
         {
             // 地図
-            _ = webMapControl.RemovePolyLine();
+            webMapControl.RemovePolyLine();
             if (playMoviePanel.ProtectInfo.Detect != Types.MoveProtectInfo.DetectStatus.SURV)
             {
                 cardData.GetEventChapter(

@@ -107,7 +107,7 @@ namespace SportsDriveRecorder
                 this.Refresh();
 
                 // 端末種別の保持
-                if (this.cardData.TripList[0].TerminalType == TerminalType.Track300)
+                if (this.cardData.TripList[0].TerminalType == TerminalType.Separate)
                 {
                     // 2画面
                     this.dispMode = CommonConst.DispMode.Separate;
@@ -131,7 +131,7 @@ namespace SportsDriveRecorder
                 this.UpdateSurveillanceList(cardData.MoveProtectList);
 
                 // 地図の表示される前に描画処理を行った場合、イベントが発生しないので、ここで描画処理をする
-                if (this.webMapControl.CurrentMapState == MapState.Created)
+                if (this.webMapControl.CurrentMapState == MapState.Run)
                 {
                     this.webMapControl.Reload();
                 }
@@ -208,7 +208,7 @@ namespace SportsDriveRecorder
         public bool LapResetAndMessage()
         {
             bool ret = false;
-            if (this.stopWatchDialog.Status == CommonConst.StopWatchStatus.Stop)
+            if (this.stopWatchDialog.Status == StopWatchStatus.Ready)
             {
                 ret = true;
             }
@@ -362,7 +362,6 @@ namespace SportsDriveRecorder
             {
                 // 通常
                 case CommonConst.DispMode.AllInOne:
-                case CommonConst.DispMode.Collapse:
                 case CommonConst.DispMode.Separate:
                 // 画面サイズ調整
                 btnGoogleEarth.Visible = true;
@@ -451,7 +450,7 @@ namespace SportsDriveRecorder
 
             // 赤いマーカー座標
             Location loc = new Location(0, 0);
-            WebMapControl.IconId icon = WebMapControl.IconId.parking;
+            WebMapControl.IconId icon = WebMapControl.IconId.NONE;
             bool isGPS = false;
 
             // カメラフレームが取得できていない、または、緯度経度が0の場合は再生位置から戻る
@@ -460,7 +459,7 @@ namespace SportsDriveRecorder
             {
                 loc.Longitude = mapTargetFrame.Longitude;
                 loc.Latitude = mapTargetFrame.Latitude;
-                icon = mapTargetFrame.Ex.Direction;
+                icon = (WebMapControl.IconId)mapTargetFrame.Ex.Direction;
                 isGPS = mapTargetFrame.GPS;
             }
             else
@@ -545,7 +544,7 @@ namespace SportsDriveRecorder
             // 再生速度が等速・以下の場合のみスピードメーター設定
             if (this.playMoviePanel.IsSettingRatePlay == true)
             {
-                if (this.speedMeter == SpeedMeterType.Km)
+                if (this.speedMeter == SpeedMeterType.KMH)
                 {
                     this.sMeterAnalog.SetContents(cameraFrame, isSpeedMeterAnimation);
                     this.sMeterDigital.SetContents(cameraFrame, isSpeedMeterAnimation);
@@ -558,7 +557,7 @@ namespace SportsDriveRecorder
             }
             else
             {
-                if (this.speedMeter == SpeedMeterType.Km)
+                if (this.speedMeter == SpeedMeterType.KMH)
                 {
                     this.sMeterAnalog.SetContents(cameraFrame, false);
                     this.sMeterDigital.SetContents(cameraFrame, false);
@@ -623,7 +622,6 @@ namespace SportsDriveRecorder
                     // シークバーを離した直後
                     case SportsDriveRecorder.Const.CommonConst.PlayStatus.Play:
                     case SportsDriveRecorder.Const.CommonConst.PlayStatus.Pause:
-                    case SportsDriveRecorder.Const.CommonConst.PlayStatus.TimerInit:
                         this.btnSetting.Enabled = true;
 
                         if (this.btnZoom.Checked == true)
@@ -849,7 +847,7 @@ namespace SportsDriveRecorder
         private void UpdateEventList(List<MoveProtectInfo> mpiList)
         {
             // イベントマーカーのクリア
-            this.webMapControl.RemoveMarker(MarkerType.Point);
+            this.webMapControl.RemoveMarker(MarkerType.EVENT);
 
             // イベントテーブルクリア
             this.tblEvent.Rows.Clear();
@@ -896,7 +894,7 @@ namespace SportsDriveRecorder
         private void UpdateSurveillanceList(List<MoveProtectInfo> mpiList)
         {
             // 抑止行動マーカーのクリア
-            this.webMapControl.RemoveMarker(MarkerType.Path);
+            this.webMapControl.RemoveMarker(MarkerType.SURVEILLANCE);
 
             // 抑止行動テーブルクリア
             this.tblSurveillance.Rows.Clear();
@@ -995,7 +993,7 @@ namespace SportsDriveRecorder
                                                         lat,
                                                         lon,
                                                         strDatetime,
-                                                        WebMapControl.MarkerType.Chapter,
+                                                        WebMapControl.MarkerType.NORMAL,
                                                         tripI,
                                                         chapterI);
 
@@ -1051,7 +1049,7 @@ namespace SportsDriveRecorder
                                                     lat,
                                                     lon,
                                                     strDatetime,
-                                                    WebMapControl.MarkerType.Point,
+                                                    WebMapControl.MarkerType.EVENT,
                                                     rowI);
                 }
             }
@@ -1086,7 +1084,7 @@ namespace SportsDriveRecorder
                                                     lat,
                                                     lon,
                                                     strDatetime,
-                                                    WebMapControl.MarkerType.Path,
+                                                    WebMapControl.MarkerType.SURVEILLANCE,
                                                     rowI);
 
 

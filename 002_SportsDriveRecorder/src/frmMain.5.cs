@@ -842,7 +842,7 @@ namespace SportsDriveRecorder
                             dialogFullscreen.Dispose();
                             dialogFullscreen = null;
                         }
-                        if (dispMode != DispModeType.NONE && this.playMoviePanel.CurrentPictureData != null)
+                        if (dispMode != CommonConst.DispMode.Init && this.playMoviePanel.CurrentPictureData != null)
                         {
                             this.playMoviePanel.ClearContents(false);
                             this.lineChart.SetContents((List<ChapterData>)null);

@@ -14,6 +14,7 @@ using SportsDriveRecorder.Properties;
 using SportsDriveRecorder.Types;
 using SportsDriveRecorder.Util;
 using DataLibrary;
+using CommonConst = SportsDriveRecorder.Const.CommonConst;
 
 namespace SportsDriveRecorder
 {
@@ -314,7 +315,7 @@ namespace SportsDriveRecorder
                         dlg.MainForm = this;
 
                         //再生しているなら開いているパスを設定
-                        if (PlayStatus.PlayStop != playMoviePanel.PlayStatus
+                        if (CommonConst.PlayStatus.Stop != playMoviePanel.PlayStatus
                             && null != cardData)
                         {
                             dlg.OpenSourcePath = cardData.OpenSourcePath;

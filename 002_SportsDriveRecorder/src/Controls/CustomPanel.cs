@@ -4,26 +4,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using SportsDriveRecorder.Util;
 
-// 境界線の線種定義
 namespace SportsDriveRecorder.Controls
 {
-    /// <summary> 境界線の線種 </summary>
-    public enum BorderStyle
-    {
-        /// <summary><para>境界線なし</para></summary>
-        None,
-        /// <summary><para>実線</para></summary>
-        Solid,
-        /// <summary><para>長い点線</para></summary>
-        Dot,
-        /// <summary><para>順に長い点線と空白と短い点線</para></summary>
-        DashDot,
-        /// <summary><para>順に2つの長い点線と空白と短い点線</para></summary>
-        DashDotDot,
-        /// <summary><para>短い点線</para></summary>
-        Dash,
-    }
-
     /// <summary>
     /// カスタムパネル
     /// </summary>

@@ -631,7 +631,7 @@ namespace SportsDriveRecorder.Controls
 
                         for (int i = chpIndexM; i <= chpIndexX; i++)
                         {
-                            var frames = chpList[i].GetPictureData(true).Video.GetCameraFrames();
+                            var frames = chpList[i].GetPictureData(true).Video.GetCameraFrames(0);
                             foreach (int f in frames.Keys)
                             {
                                 // 開始位置が0で無い場合は開始位置より前のファイルを除去

@@ -1815,7 +1815,7 @@ namespace SportsDriveRecorder.Controls
             // 状態により成否が変わる箇所(コンソールボタン下段)
             switch (this.playMovie.PlayStatus)
             {
-                case CommonConst.PlayStatus.None:
+                case CommonConst.PlayStatus.NotReady:
                     this.btnMoviePlay.Visible = true;
                     this.btnMoviePause.Visible = false;
                     this.trcPlayMovie.Enabled = false;
@@ -2016,7 +2016,7 @@ namespace SportsDriveRecorder.Controls
         private void UpdateDiffSecLabel()
         {
             string str = "";
-            if (this.playMovie.PlayStatus != CommonConst.PlayStatus.None)
+            if (this.playMovie.PlayStatus != CommonConst.PlayStatus.NotReady)
             {
                 if (this.valueInfo.PlayType == CommonConst.PlayType.Event)
                 {

@@ -261,7 +261,7 @@ namespace SportsDriveRecorder.Controls
         protected override Bitmap DrawLayer(int w, int h)
         {
             var lstTS_image = new SortedList<int, Image>();// キーがフレームタイムスパン(マーカー位置)、値がマーカーイメージ
-            if (valueInfo.PlayType == PlayMovieValueInfo.PlayTypes.MovieEvent)
+            if (valueInfo.PlayType == CommonConst.PlayType.Event)
             {
                 if (valueInfo.EventValue != null)
                 {
@@ -285,7 +285,7 @@ namespace SportsDriveRecorder.Controls
                 }
             }
 
-            if (swStatus != StopWatchStatus.None) {
+            if (swStatus != StopWatchStatus.Ready) {
 				var lapStart = (Image)marker.LapStart;
 				if (lapStart != null && swStartSumFrameTS >= 0) {
 					lstTS_image[swStartSumFrameTS] = lapStart;

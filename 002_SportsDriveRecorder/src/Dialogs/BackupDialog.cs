@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 using DataLibrary.Util;
 using DataLibrary;
+using CommonConst = SportsDriveRecorder.Const.CommonConst;
 
 using SportsDriveRecorder.Util;
 

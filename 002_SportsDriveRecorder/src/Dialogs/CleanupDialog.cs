@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using DataLibrary;
+using CommonConst = SportsDriveRecorder.Const.CommonConst;
 using DataLibrary.Util;
 using SportsDriveRecorder.Const;
 using SportsDriveRecorder.Util;

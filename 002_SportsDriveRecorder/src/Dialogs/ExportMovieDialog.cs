@@ -204,10 +204,10 @@ namespace SportsDriveRecorder.Dialogs
                 double mbyte;
                 switch (recMode)
                 {
-                    case DataLibrary.CommonConst.RecMode.HiGh:
+                    case DataLibrary.CommonConst.RecMode.HighQuality:
                         mbyte = (endSumFrameTS - startSumFrameTS) / (double)CommonConst.REC_SPAN_HIGH_QUALITY;
                         break;
-                    case DataLibrary.CommonConst.RecMode.Time:
+                    case DataLibrary.CommonConst.RecMode.LongRec:
                         mbyte = (endSumFrameTS - startSumFrameTS) / (double)CommonConst.REC_SPAN_LONG;
                         break;
                     default:

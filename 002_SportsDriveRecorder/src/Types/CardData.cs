@@ -511,7 +511,7 @@ namespace SportsDriveRecorder.Types
             }
             int eventFrame = this.GetEventFrame(info, chp);
             int chapterIndex = chp.Parent.ChapterDataList.IndexOf(chp);
-            string oiban = chp.Oiban;
+            int oiban = chp.Oiban;
             List<ChapterData> frontList = new List<ChapterData>();
             ChapterData prevOiban = chp;
             ChapterData prevChapter = chp.PrevChapterData;
@@ -606,7 +606,7 @@ namespace SportsDriveRecorder.Types
             }
             int eventFrame = this.GetEventFrame(info, chp);
             int chapterIndex = chp.Parent.ChapterDataList.IndexOf(chp);
-            string oiban = chp.Oiban;
+            int oiban = chp.Oiban;
 
             List<ChapterData> backList = new List<ChapterData>();
             ChapterData backOiban = chp;

@@ -4,12 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 
-using DataLibrary.Util.Log;
-using DataLibrary.Util.Security;
-using DataLibrary.Http;
-using DataLibrary.IniFile;
 using DataLibrary.Db.Types;
-using DataLibrary.IO;
 using DataLibrary.Pictures.Types;
 
 using SportsDriveRecorder.Const;
@@ -725,7 +720,7 @@ namespace SportsDriveRecorder.Util
             VideoFrame[] videoFrames = null;
             if (picture != null && picture.Video != null)
             {
-                SortedDictionary<int, VideoFrame> frames = picture.Video.GetCameraFrames((int)VideoInfo.Channel.Basc);
+                SortedDictionary<int, VideoFrame> frames = picture.Video.GetCameraFrames(0);
                 if (frames != null && frames.Count > 0)
                 {
                     videoFrames = (new VideoInfo()).ConvertDictionary(frames);
@@ -758,7 +753,7 @@ namespace SportsDriveRecorder.Util
                 {
                     break;
                 }
-                SortedDictionary<int, VideoFrame> frames = picture.Video.GetCameraFrames((int)VideoInfo.Channel.Basc);
+                SortedDictionary<int, VideoFrame> frames = picture.Video.GetCameraFrames(0);
                 if (frames != null && frames.Count > 0)
                 {
                     int start = 0;
