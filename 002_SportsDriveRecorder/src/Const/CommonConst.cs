@@ -9,7 +9,7 @@ namespace SportsDriveRecorder.Const
     public class CommonConst
     {
         /*@バージョンチェックURL*/
-        public static readonly string URL_VER_CHECK = "https://updates.example/top/driverecorder/DR_Viewer_I16/ver.txt";
+        public static string URL_VER_CHECK => Properties.Settings.Default.urlVerCheck;
         public static readonly string URL_DOWNLOAD_SITE = Properties.Resources.URL_DOWNLOAD_SITE;
 
         /*@ファイルバージョン*/
