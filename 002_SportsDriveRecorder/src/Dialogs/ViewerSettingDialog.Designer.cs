@@ -73,12 +73,12 @@ namespace SportsDriveRecorder.Dialogs
             // cmbLanguage
             // 
             resources.ApplyResources(this.cmbLanguage, "cmbLanguage");
-            this.cmbLanguage.DataSource = this.dataSet;
-            this.cmbLanguage.DisplayMember = "Language.Name";
+            this.cmbLanguage.DataSource = this.tblLanguage;
+            this.cmbLanguage.DisplayMember = "Name";
             this.cmbLanguage.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbLanguage.FormattingEnabled = true;
             this.cmbLanguage.Name = "cmbLanguage";
-            this.cmbLanguage.ValueMember = "Language.Id";
+            this.cmbLanguage.ValueMember = "Id";
             // 
             // dataSet
             // 
@@ -172,12 +172,12 @@ namespace SportsDriveRecorder.Dialogs
             // cmbTimezone
             // 
             resources.ApplyResources(this.cmbTimezone, "cmbTimezone");
-            this.cmbTimezone.DataSource = this.dataSet;
-            this.cmbTimezone.DisplayMember = "TimeZone.Name";
+            this.cmbTimezone.DataSource = this.tblTimeZone;
+            this.cmbTimezone.DisplayMember = "Name";
             this.cmbTimezone.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbTimezone.FormattingEnabled = true;
             this.cmbTimezone.Name = "cmbTimezone";
-            this.cmbTimezone.ValueMember = "TimeZone.Id";
+            this.cmbTimezone.ValueMember = "Id";
             // 
             // labelTimezone
             // 
@@ -248,12 +248,12 @@ namespace SportsDriveRecorder.Dialogs
             // cmbDateFormat
             // 
             resources.ApplyResources(this.cmbDateFormat, "cmbDateFormat");
-            this.cmbDateFormat.DataSource = this.dataSet;
-            this.cmbDateFormat.DisplayMember = "DateFormat.Name";
+            this.cmbDateFormat.DataSource = this.tblDateFormat;
+            this.cmbDateFormat.DisplayMember = "Name";
             this.cmbDateFormat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbDateFormat.FormattingEnabled = true;
             this.cmbDateFormat.Name = "cmbDateFormat";
-            this.cmbDateFormat.ValueMember = "DateFormat.Id";
+            this.cmbDateFormat.ValueMember = "Id";
             // 
             // labelDateTimeFormat
             // 
