@@ -307,15 +307,12 @@ namespace SportsDriveRecorder.Properties {
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("https://updates.example/top/driverecorder/DR_Viewer_I16/ver.txt")]
         public string urlVerCheck {
             get {
                 return ((string)(this["urlVerCheck"]));
-            }
-            set {
-                this["urlVerCheck"] = value;
             }
         }
     }

@@ -27,7 +27,7 @@ namespace SportsDriveRecorder.Tests.App
         {
             Settings.Default.Reset();
             Settings.Default.dispViewerSettings = false;
-            Settings.Default.urlVerCheck = "http://127.0.0.1:9/ver.txt";
+            Settings.Default["urlVerCheck"] = "http://127.0.0.1:9/ver.txt"; // application scope: set for this run only
             Settings.Default.Save();
         }
 

@@ -188,7 +188,7 @@ namespace SportsDriveRecorder.Tests.App
                 Run(() =>
                 {
                     ResetSettings();
-                    Settings.Default.urlVerCheck = $"http://127.0.0.1:{port}/ver.txt";
+                    Settings.Default["urlVerCheck"] = $"http://127.0.0.1:{port}/ver.txt";
                     Directory.CreateDirectory(Const.CommonConst.DIR_PATH_TMP);
                     var boxes = Answer(f => { f.DialogResult = DialogResult.No; return false; });
                     var form = Open();
