@@ -386,7 +386,10 @@ namespace SportsDriveRecorder.Controls
             // 背景色クリア
             try {
                 if (BackColor != System.Drawing.Color.Transparent) {
-                    g.Clear(BackColor);
+                    // Clear は Mono のダブルバッファで以降の描画を消すため塗りつぶす
+                    using (Brush back = new SolidBrush(BackColor)) {
+                        g.FillRectangle(back, ClientRectangle);
+                    }
                 }
             } catch {
             }
