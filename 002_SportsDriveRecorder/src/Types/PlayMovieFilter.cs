@@ -259,7 +259,7 @@ namespace SportsDriveRecorder.Types
             {
                 // windowlessCtrl and mixerBitmap are casts of the same vmr9 object, so only vmr9
                 // is released and the other two are just cleared.
-                Marshal.ReleaseComObject(this.vmr9);
+                if (Marshal.IsComObject(this.vmr9)) Marshal.ReleaseComObject(this.vmr9);
                 this.vmr9 = null;
                 this.windowlessCtrl = null;
                 this.mixerBitmap = null;
@@ -280,7 +280,7 @@ namespace SportsDriveRecorder.Types
 
             if (this.graphBuilder != null)
             {
-                Marshal.ReleaseComObject(this.graphBuilder);
+                if (Marshal.IsComObject(this.graphBuilder)) Marshal.ReleaseComObject(this.graphBuilder);
                 this.graphBuilder = null;
                 this.mediaControl = null;
             }
@@ -673,14 +673,18 @@ namespace SportsDriveRecorder.Types
                         Marshal.PtrToStructure(buffer, bmiHeader2);
 
                         //これが無いからラインを切ると楕円になっていた
-                        snap = new Bitmap(bmiHeader2.Width, bmiHeader2.Height
+                        // The DIB's fourth byte is not alpha (VMR-9 leaves it 0), and the buffer is
+                        // freed below, so the picture is copied out of it.
+                        using (Bitmap dib = new Bitmap(bmiHeader2.Width, bmiHeader2.Height
                             , (bmiHeader2.BitCount / 8) * bmiHeader2.Width
-                            , PixelFormat.Format32bppArgb
+                            , PixelFormat.Format32bppRgb
                             , new System.IntPtr(buffer.ToInt64() + 40)
-                            );
-
-                        //DIBは上下が逆
-                        snap.RotateFlip(RotateFlipType.Rotate180FlipX);
+                            ))
+                        {
+                            //DIBは上下が逆
+                            dib.RotateFlip(RotateFlipType.Rotate180FlipX);
+                            snap = new Bitmap(dib);
+                        }
                     }
                 }
                 finally
@@ -1103,13 +1107,13 @@ namespace SportsDriveRecorder.Types
             IPin aPin = DsFindPin.ByConnectionStatus(renderer, PinConnectedStatus.Unconnected, 0);
             if (aPin != null)
             {
-                Marshal.ReleaseComObject(aPin);
+                if (Marshal.IsComObject(aPin)) Marshal.ReleaseComObject(aPin);
                 this.graphBuilder.RemoveFilter(renderer);
             }
             aPin = DsFindPin.ByConnectionStatus(rendererA, PinConnectedStatus.Unconnected, 0);
             if (aPin != null)
             {
-                Marshal.ReleaseComObject(aPin);
+                if (Marshal.IsComObject(aPin)) Marshal.ReleaseComObject(aPin);
                 this.graphBuilder.RemoveFilter(rendererA);
             }
 

@@ -204,7 +204,7 @@ namespace SportsDriveRecorder.Util
             {
                 if (vmr9 != null)
                 {
-                    Marshal.ReleaseComObject(vmr9);
+                    if (Marshal.IsComObject(vmr9)) Marshal.ReleaseComObject(vmr9);
                     vmr9 = null;
                 }
             }
