@@ -561,7 +561,7 @@ namespace SportsDriveRecorder
             try
             {
                 // データが無い場合はフルスクリーン処理を行わない
-                if (playMoviePanel.PlayStatus != CommonConst.PlayStatus.Stop)
+                if (playMoviePanel.PlayStatus != CommonConst.PlayStatus.NotReady)
                 {
                     // ズーム解除
                     playMoviePanel.ResetScale();
@@ -824,7 +824,7 @@ namespace SportsDriveRecorder
                 }
 
                 //// 再生中かどうかで画面を切り替える
-                if (playMoviePanel.PlayStatus != CommonConst.PlayStatus.Stop)
+                if (playMoviePanel.PlayStatus != CommonConst.PlayStatus.NotReady)
                 {
                     //// オール or カメラモードかどうかで表示を制御
                     if (playMoviePanel.CurrentPictureData.Video.TerminalType == TerminalType.AllInOne)

@@ -36,7 +36,7 @@ namespace SportsDriveRecorder
             try
             {
                 // 再生中の場合は読み込みを行わない
-                if (this.playMoviePanel.PlayStatus != CommonConst.PlayStatus.Stop)
+                if (this.playMoviePanel.PlayStatus != CommonConst.PlayStatus.NotReady)
                 {
                     return false;
                 }
@@ -653,7 +653,7 @@ namespace SportsDriveRecorder
         private void UpdateDateTimeLabel()
         {
             // ファイルが読み込まれていない場合は何もしない
-            if (this.playMoviePanel.PlayStatus == CommonConst.PlayStatus.Stop)
+            if (this.playMoviePanel.PlayStatus == CommonConst.PlayStatus.NotReady)
             {
                 this.lblDateTime.Text = DateFormatTypeUtil.NoDataDateFormatList[(DateFormatType)Settings.Default.iniDateFormat];
                 return;
@@ -687,7 +687,7 @@ namespace SportsDriveRecorder
         private void UpdateFormTitle()
         {
             // ファイルが読み込まれていない場合は何もしない
-            if (this.playMoviePanel.PlayStatus == CommonConst.PlayStatus.Stop)
+            if (this.playMoviePanel.PlayStatus == CommonConst.PlayStatus.NotReady)
             {
                 this.Text = CommonConst.FMT_FORM_TITLE_DEFAULT;
                 return;
