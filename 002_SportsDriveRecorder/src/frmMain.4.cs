@@ -36,7 +36,7 @@ namespace SportsDriveRecorder
             try
             {
                 // 再生中の場合は読み込みを行わない
-                if (this.playMoviePanel.PlayStatus != CommonConst.PlayStatus.NotReady)
+                if (this.playMoviePanel.PlayStatus != CommonConst.PlayStatus.Stop && this.playMoviePanel.PlayStatus != CommonConst.PlayStatus.NotReady)
                 {
                     return false;
                 }
