@@ -889,7 +889,7 @@ namespace SportsDriveRecorder
 
             try
             {
-                if (playMoviePanel.PlayType == CommonConst.PlayType.Movie)
+                if (playMoviePanel.PlayType == CommonConst.PlayType.Event)
                 {
                     // 警告地点イベント動画一覧の場合
 
@@ -964,7 +964,7 @@ namespace SportsDriveRecorder
 
             try
             {
-                if (playMoviePanel.PlayType == CommonConst.PlayType.Movie)
+                if (playMoviePanel.PlayType == CommonConst.PlayType.Event)
                 {
                     // 警告地点イベント動画一覧の場合
 
