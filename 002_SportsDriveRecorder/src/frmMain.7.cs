@@ -231,6 +231,8 @@ namespace SportsDriveRecorder
         /// </summary>
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // 破棄中の一覧の選択解除で再生を始めない
+            isLoading = true;
             try
             {
                 versionCheck?.Cancel();
