@@ -218,6 +218,9 @@ public partial class frmMain : Form
             // compose後のロード時、テーブルサイズの関係で誤作動対策
             if (isLoading) return;
 
+            // 再生中の走行の行が選び直されただけなら何もしない(Mono は選択を解除するたびにも通知する)
+            if (playMoviePanel.ChapterDataList == cardData.TripList[vCurrentRowIndex].ChapterDataList) return;
+
             // 行変更処理
             if (ChangeRecSelectRow(vCurrentRowIndex, 0))
             {
@@ -379,6 +382,9 @@ public partial class frmMain : Form
             // compose後のロード時、テーブルサイズの関係で誤作動対策
             if (isLoading) return;
 
+            // 再生中の行が選び直されただけなら何もしない
+            if (playMoviePanel.ProtectInfo == ((DataRowView)dgvEvent.CurrentRow.DataBoundItem).Row[colEventMoveProtectInfo]) return;
+
             // 行変更処理
             if (ChangeEventSelectRow(vCurrentRowIndex))
             {
@@ -426,6 +432,9 @@ public partial class frmMain : Form
             // すでに処理中だったら補処理
             // compose後のロード時、テーブルサイズの関係で誤作動対策
             if (isLoading) return;
+
+            // 再生中の行が選び直されただけなら何もしない
+            if (playMoviePanel.ProtectInfo == ((DataRowView)dgvSurveillance.CurrentRow.DataBoundItem).Row[colSurveillanceMoveProtectInfo]) return;
 
             // 行変更処理
             if (ChangeSurveillanceSelectRow(vCurrentRowIndex))
