@@ -365,7 +365,7 @@ namespace SportsDriveRecorder.Controls
                 if (chpList != null && chpList.Count > 0)
                 {
                     // G検知時線を描く
-                    if (playType == CommonConst.PlayType.Movie)
+                    if (playType == CommonConst.PlayType.Event)
                     {
                         using (Pen pen = new Pen(this.accidentFrameColor))
                         {
@@ -893,7 +893,7 @@ namespace SportsDriveRecorder.Controls
 
                             axisg.DrawString(xst_time.ToString(this.timeFormat, this.cultureInfo), this.fontStartTime, brFore, xst, 0);
                             axisg.DrawString(xed_time.ToString(this.timeFormat, this.cultureInfo), this.fontStartTime, brFore, xed, 0);
-                            if (playType == CommonConst.PlayType.Movie)
+                            if (playType == CommonConst.PlayType.Event)
                             {
                                 // 事故時刻
                                 DateTime x_time = PictureDataUtil.GetCameraFrame(chpList, accidentValue).Time;
