@@ -690,7 +690,8 @@ namespace SportsDriveRecorder
             pnlCenter.Controls.Add(pnlPlayMoviePanel);
 
             // 一番上に上がり過ぎないように再描画
-            pnlCenter.Controls.Add(pnlBottom);
+            // (既に子の pnlBottom を Add しても Mono は順序を変えないので、後ろへ送る)
+            pnlBottom.SendToBack();
 
             // Tooltipを元に戻す
             playMoviePanel.OtherTooltip = null;

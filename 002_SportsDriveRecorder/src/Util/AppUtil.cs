@@ -323,8 +323,16 @@ namespace SportsDriveRecorder.Util
         public static Process GetActiveProcess()
         {
             int actProcessId;
-            IntPtr result = NativeMethodes.GetForegroundWindow();
-            NativeMethodes.GetWindowThreadProcessId(result, out actProcessId);
+            try
+            {
+                IntPtr result = NativeMethodes.GetForegroundWindow();
+                NativeMethodes.GetWindowThreadProcessId(result, out actProcessId);
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+                // user32 の無い環境(Mono/X11)では前面のプロセスは分からないので自プロセスとする
+                return Process.GetCurrentProcess();
+            }
             return Process.GetProcessById(actProcessId);
         }
 
