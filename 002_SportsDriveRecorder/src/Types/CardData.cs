@@ -531,14 +531,14 @@ namespace SportsDriveRecorder.Types
                     break;
                 }
                 // 取得対象チャプタを保持
-                frontList.Add(prevChapter);
+                frontList.Insert(0, prevChapter);
 
                 // 次集計用のフレーム位置を更新
                 prevTimeSpan += prevChapter.FrameTimeSpan;
 
                 // 次チャプタの取得
                 prevOiban = prevChapter;
-                prevChapter = chp.PrevChapterData;
+                prevChapter = prevChapter.PrevChapterData;
             }
 
             List<ChapterData> backList = new List<ChapterData>();
@@ -567,7 +567,7 @@ namespace SportsDriveRecorder.Types
 
                 // 次チャプタの取得
                 backOiban = nextChapter;
-                nextChapter = chp.NextChapterData;
+                nextChapter = nextChapter.NextChapterData;
             }
 
             chpList = new List<ChapterData>();
@@ -634,7 +634,7 @@ namespace SportsDriveRecorder.Types
 
                 // 次チャプタの取得
                 backOiban = nextChapter;
-                nextChapter = chp.NextChapterData;
+                nextChapter = nextChapter.NextChapterData;
             }
 
             chpList = new List<ChapterData>();

@@ -63,7 +63,7 @@ namespace SportsDriveRecorder.Types
             }
             set
             {
-                this.isActive = false;
+                this.isActive = value;
             }
         }
 

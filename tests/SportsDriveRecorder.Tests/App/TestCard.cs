@@ -15,8 +15,8 @@ namespace SportsDriveRecorder.Tests.App
     {
         public static readonly DateTime[] TripStart = { T0, T0.AddMinutes(30) };
 
-        // The G event: trip 1, chapter 1, 1.5 s in; the surveillance event: trip 2, chapter 1, 0.5 s in.
-        public const int GTrip = 0, GChapter = 0, GOffsetMs = 1500, SurvTrip = 1, SurvChapter = 0, SurvOffsetMs = 500;
+        // The G event: trip 1, chapter 1 (or gChapter), 1.5 s in; the surveillance event: trip 2, chapter 1, 0.5 s in.
+        public const int GTrip = 0, GOffsetMs = 1500, SurvTrip = 1, SurvChapter = 0, SurvOffsetMs = 500;
 
         private static readonly Lazy<string> Clip = new Lazy<string>(() =>
         {
@@ -33,7 +33,7 @@ namespace SportsDriveRecorder.Tests.App
         public static uint TimeStamp(int trip, int chapter) => (uint)(100000 + 1000000 * trip + 2000 * chapter);
 
         /// <summary>Writes the card into a new temp folder (or <paramref name="root"/>) and returns the root; the chapter counts default to 3 and 2.</summary>
-        public static string Write(string root = null, params int[] chapters)
+        public static string Write(string root = null, int gChapter = 0, params int[] chapters)
         {
             root = root ?? Path.Combine(Path.GetTempPath(), "card-" + Guid.NewGuid().ToString("N"));
             if (chapters.Length == 0) chapters = new[] { 3, 2 };
@@ -56,7 +56,7 @@ namespace SportsDriveRecorder.Tests.App
             File.WriteAllBytes(Path.Combine(move, "VREC_MOV_MNG.DAT"), vrec.ToArray());
 
             var prct = new byte[13312];
-            byte[] g = Entry(GTrip, GChapter, GOffsetMs, 512), surv = Entry(SurvTrip, SurvChapter, SurvOffsetMs, 512);
+            byte[] g = Entry(GTrip, gChapter, GOffsetMs, 512), surv = Entry(SurvTrip, SurvChapter, SurvOffsetMs, 512);
             g[0] = surv[0] = 0x10;
             g[80] = 1;    // protected
             surv[81] = 1; // valid surveillance recording
