@@ -220,7 +220,7 @@ namespace SportsDriveRecorder
                 cardData.GetEventChapter(moveProtectInfo, out List<ChapterData> chpList, out idxTemp, out idxStart, out idxEnd);
 
                 // 存在チェック
-                foreach (var chp in chpList)
+                foreach (var chp in chpList ?? new List<ChapterData>())
                 {
                     if (!File.Exists(chp.PathMp4))
                     {
@@ -353,7 +353,7 @@ namespace SportsDriveRecorder
 
 
                 // 存在チェック
-                foreach (var chp in chpList)
+                foreach (var chp in chpList ?? new List<ChapterData>())
                 {
                     if (!File.Exists(chp.PathMp4))
                     {
