@@ -328,7 +328,7 @@ namespace SportsDriveRecorder.Dialogs
 			this.trcDtlCrs.Minimum = 10;
 			this.trcDtlCrs.Name = "trcDtlCrs";
 			this.trcDtlCrs.TickStyle = System.Windows.Forms.TickStyle.None;
-			this.trcDtlCrs.Value = 10;
+			this.trcDtlCrs.Value = 50;
 			this.trcDtlCrs.ValueChanged += new System.EventHandler(this.trcDtlCross_ValueChanged);
 			// 
 			// lblRecCaption
@@ -347,12 +347,12 @@ namespace SportsDriveRecorder.Dialogs
 			// cmbRec
 			// 
 			resources.ApplyResources(this.cmbRec, "cmbRec");
-			this.cmbRec.DataSource = this.dataSet;
-			this.cmbRec.DisplayMember = "Rec.Name";
+			this.cmbRec.DataSource = this.tblRec;
+			this.cmbRec.DisplayMember = "Name";
 			this.cmbRec.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbRec.FormattingEnabled = true;
 			this.cmbRec.Name = "cmbRec";
-			this.cmbRec.ValueMember = "Rec.Id";
+			this.cmbRec.ValueMember = "Id";
 			// 
 			// dataSet
 			// 
@@ -465,12 +465,12 @@ namespace SportsDriveRecorder.Dialogs
 			// cmbBuzzerNoCard
 			// 
 			resources.ApplyResources(this.cmbBuzzerNoCard, "cmbBuzzerNoCard");
-			this.cmbBuzzerNoCard.DataSource = this.dataSet;
-			this.cmbBuzzerNoCard.DisplayMember = "BuzzerNoCard.Name";
+			this.cmbBuzzerNoCard.DataSource = this.tblBuzzerNoCard;
+			this.cmbBuzzerNoCard.DisplayMember = "Name";
 			this.cmbBuzzerNoCard.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbBuzzerNoCard.FormattingEnabled = true;
 			this.cmbBuzzerNoCard.Name = "cmbBuzzerNoCard";
-			this.cmbBuzzerNoCard.ValueMember = "BuzzerNoCard.Id";
+			this.cmbBuzzerNoCard.ValueMember = "Id";
 			// 
 			// lblBuzzerNoCard
 			// 
@@ -480,12 +480,12 @@ namespace SportsDriveRecorder.Dialogs
 			// cmbBuzzerOperation
 			// 
 			resources.ApplyResources(this.cmbBuzzerOperation, "cmbBuzzerOperation");
-			this.cmbBuzzerOperation.DataSource = this.dataSet;
-			this.cmbBuzzerOperation.DisplayMember = "BuzzerOperation.Name";
+			this.cmbBuzzerOperation.DataSource = this.tblBuzzerOperation;
+			this.cmbBuzzerOperation.DisplayMember = "Name";
 			this.cmbBuzzerOperation.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbBuzzerOperation.FormattingEnabled = true;
 			this.cmbBuzzerOperation.Name = "cmbBuzzerOperation";
-			this.cmbBuzzerOperation.ValueMember = "BuzzerOperation.Id";
+			this.cmbBuzzerOperation.ValueMember = "Id";
 			// 
 			// lblBuzzerOperation
 			// 
@@ -495,11 +495,11 @@ namespace SportsDriveRecorder.Dialogs
 			// cmbBuzzerAction
 			// 
 			resources.ApplyResources(this.cmbBuzzerAction, "cmbBuzzerAction");
-			this.cmbBuzzerAction.DataSource = this.dataSet;
-			this.cmbBuzzerAction.DisplayMember = "BuzzerAction.Name";
+			this.cmbBuzzerAction.DataSource = this.tblBuzzerAction;
+			this.cmbBuzzerAction.DisplayMember = "Name";
 			this.cmbBuzzerAction.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbBuzzerAction.Name = "cmbBuzzerAction";
-			this.cmbBuzzerAction.ValueMember = "BuzzerAction.Id";
+			this.cmbBuzzerAction.ValueMember = "Id";
 			// 
 			// lblBuzzerAction
 			// 
@@ -642,12 +642,12 @@ namespace SportsDriveRecorder.Dialogs
 			// cmbQuality
 			// 
 			resources.ApplyResources(this.cmbQuality, "cmbQuality");
-			this.cmbQuality.DataSource = this.dataSet;
-			this.cmbQuality.DisplayMember = "Quality.Name";
+			this.cmbQuality.DataSource = this.tblQuality;
+			this.cmbQuality.DisplayMember = "Name";
 			this.cmbQuality.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbQuality.FormattingEnabled = true;
 			this.cmbQuality.Name = "cmbQuality";
-			this.cmbQuality.ValueMember = "Quality.Id";
+			this.cmbQuality.ValueMember = "Id";
 			// 
 			// lblQuality
 			// 
