@@ -149,7 +149,7 @@ namespace SportsDriveRecorder.Dialogs
 						int? detectionCross = this.settingInfo.GetGTrgCross();
 						if (detectionCross != null)
 						{
-							decimal crs = (decimal)detectionCross / 100.0m;
+							decimal crs = (decimal)detectionCross / 10.0m;
 							if (SettingInfo.checkRange(crs, this.nmrDtlCrs.Minimum, this.nmrDtlCrs.Maximum, true))
 							{
 								this.nmrDtlCrs.Value = crs;
@@ -383,7 +383,7 @@ namespace SportsDriveRecorder.Dialogs
 			// センサー感度（停止検出時間）
 			settingInfoWrite.SetPTrgTime(4);
 			// センサー感度（クロスチェック閾値）
-			settingInfoWrite.SetGTrgCross(decimal.ToInt32(this.nmrDtlCrs.Value * 100));
+			settingInfoWrite.SetGTrgCross(decimal.ToInt32(this.nmrDtlCrs.Value * 10));
 			// センサー感度（角度チェック）
 			settingInfoWrite.SetModAngle(false, decimal.ToInt32(this.nmrDtlAngle.Value));
 			// 録画音
