@@ -56,6 +56,7 @@ namespace SportsDriveRecorder.Dialogs
             using (ConfigModelSelectDialog dialog = new ConfigModelSelectDialog())
             {
                 dialog.DirPathSetting = this.DefaultDirPath;
+                dialog.SettingInfo = this.SettingInfo;
                 dialog.StartPosition = FormStartPosition.CenterScreen;
                 return dialog.ShowDialog(owner);
             }

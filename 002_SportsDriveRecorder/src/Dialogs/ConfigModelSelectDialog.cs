@@ -37,6 +37,11 @@ namespace SportsDriveRecorder.Dialogs
 			}
 		}
 
+		/// <summary>
+		/// カードから読み込んだ設定情報（選んだ機種のダイアログへ渡す）
+		/// </summary>
+		public SportsDriveRecorder.Types.SettingInfo SettingInfo { get; set; }
+
 		public ConfigModelSelectDialog()
 		{
 			this.InitializeComponent();
@@ -58,6 +63,7 @@ namespace SportsDriveRecorder.Dialogs
 			using (ConfigSeparateDialog separate = new ConfigSeparateDialog())
 			{
 				separate.DefaultDirPath = this.dirPathSetting;
+				separate.SettingInfo = this.SettingInfo;
 				separate.StartPosition = FormStartPosition.CenterScreen;
 				// The child dialog is owned by this dialog's owner rather than by this dialog. Any
 				// result other than OK leaves this dialog open for another choice.
@@ -73,6 +79,7 @@ namespace SportsDriveRecorder.Dialogs
 			using (ConfigAllInOneDialog allInOne = new ConfigAllInOneDialog())
 			{
 				allInOne.DefaultDirPath = this.dirPathSetting;
+				allInOne.SettingInfo = this.SettingInfo;
 				allInOne.StartPosition = FormStartPosition.CenterScreen;
 				if (allInOne.ShowDialog(this.Owner) == DialogResult.OK)
 				{
