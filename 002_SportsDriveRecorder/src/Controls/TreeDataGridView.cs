@@ -66,6 +66,8 @@ namespace SportsDriveRecorder.Controls {
 
         public TreeDataGridView() {
             this.InitializeComponent();
+            // 行の高さ(21)に収まる文字にする（基底の 14.25pt は代替フォントでは行に収まらず、Mono では描画されない）
+            this.DefaultCellStyle.Font = this.Font;
 
             //ダブルバッファリングを有効にする
             this.SetStyle(ControlStyles.DoubleBuffer | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
@@ -80,6 +82,7 @@ namespace SportsDriveRecorder.Controls {
             this.chapterIndex = this.tblBackup.Columns.IndexOf(this.colChapter);
             this.dateIndex = this.tblBackup.Columns.IndexOf(this.colDate);
             this.eventIndex = this.tblBackup.Columns.IndexOf(this.colEvent);
+            this.ReadOnly = false; // 基底は読み取り専用。チェックは編集できる
             this.Columns[dateIndex].ReadOnly = true;
             this.Columns[eventIndex].ReadOnly = true;
             foreach (DataGridViewColumn column in this.Columns) {
@@ -115,8 +118,13 @@ namespace SportsDriveRecorder.Controls {
                 // 先頭行か、前Chapterと違うグループの場合
                 if (e.ColumnIndex == this.tripIndex) {
                     // Tripの列の場合
-                    //デフォルトの描画
-                    e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+                    //デフォルトの描画（チェックは CheckStatus から描く。Mono のチェックボックスは TrueValue 等を使わない）
+                    e.Paint(e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+                    this.CastAs(rowView.Row[this.colTrip], out CheckStatus check);
+                    Size glyph = CheckBoxRenderer.GetGlyphSize(e.Graphics, System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
+                    CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.CellBounds.X + (e.CellBounds.Width - glyph.Width) / 2, e.CellBounds.Y + (e.CellBounds.Height - glyph.Height) / 2),
+                        check == CheckStatus.On ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal
+                        : check == CheckStatus.Unknown ? System.Windows.Forms.VisualStyles.CheckBoxState.MixedNormal : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
 
                     //［＋／ー］アイコンを描画
                     Rectangle r = new Rectangle(e.CellBounds.X + 5, e.CellBounds.Y +
@@ -128,8 +136,8 @@ namespace SportsDriveRecorder.Controls {
                             e.Graphics.DrawImage(Resources.treeview_close, r);
                         }
                     }
-                    // 記憶
-                    rowView.Row[this.colExpandRect] = r;
+                    // 記憶（同じ値を書くと行の変更通知で再描画が繰り返されるので、変わった時だけ）
+                    if (!r.Equals(rowView.Row[this.colExpandRect])) rowView.Row[this.colExpandRect] = r;
                     e.Handled = true;
                     return;
 
@@ -181,6 +189,20 @@ namespace SportsDriveRecorder.Controls {
                 } else {
                     this.CancelEdit();
                 }
+            }
+        }
+
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e) {
+            base.OnCellContentClick(e);
+            // Mono のチェックボックスはクリックを CurrentCellDirtyStateChanged で知らせず、TrueValue 等も使わないので、ここで値を切り替える
+            DataGridViewCheckBoxCell cell = this[e.ColumnIndex, e.RowIndex] as DataGridViewCheckBoxCell;
+            if (cell == null || !cell.EditingCellValueChanged || this.IsCurrentCellDirty) return;
+            cell.EditingCellValueChanged = false;
+            this.CancelEdit();
+            if (e.ColumnIndex == this.tripIndex && this.IsTrip(e.RowIndex)) {
+                cell.Value = CheckStatus.Off.Equals(cell.Value) ? CheckStatus.On : CheckStatus.Off;
+            } else if (e.ColumnIndex == this.chapterIndex && !this.IsTrip(e.RowIndex)) {
+                cell.Value = !(bool)cell.Value;
             }
         }
 
@@ -472,7 +494,7 @@ namespace SportsDriveRecorder.Controls {
                 if (groupNo != groupNo2) {
                     break;
                 }
-                if (this.CurrentRow.Index == i) {
+                if (this.CurrentRow != null && this.CurrentRow.Index == i) {
                     this.CurrentCell = this[this.tripIndex, rowIndex];
                 }
                 this.Rows[i].Visible = isExpand;
