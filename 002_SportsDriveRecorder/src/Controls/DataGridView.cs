@@ -650,6 +650,22 @@ namespace SportsDriveRecorder.Controls
 		}
 		#endregion
 
+		#region OnCellFormatting
+		/// <summary>
+		/// 画像がまだ無いセル(DBNull)は空で描画する(Mono の画像セルは DBNull を書式化できない)
+		/// </summary>
+		/// <param name="e">セル書式設定イベント引数</param>
+		protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+		{
+			if (e.Value == DBNull.Value && Columns[e.ColumnIndex] is DataGridViewImageColumn)
+			{
+				e.Value = null;
+				e.FormattingApplied = true;
+			}
+			base.OnCellFormatting(e);
+		}
+		#endregion
+
 		#region SelectBeforeRow
 		/// <summary>
 		/// 前回フォーカス行を選択
