@@ -56,12 +56,12 @@ namespace SportsDriveRecorder.Dialogs
             // cmbFolders
             // 
             resources.ApplyResources(this.cmbFolders, "cmbFolders");
-            this.cmbFolders.DataSource = this.dataSet;
-            this.cmbFolders.DisplayMember = "Folders.Name";
+            this.cmbFolders.DataSource = this.tblFolders;
+            this.cmbFolders.DisplayMember = "Name";
             this.cmbFolders.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbFolders.FormattingEnabled = true;
             this.cmbFolders.Name = "cmbFolders";
-            this.cmbFolders.ValueMember = "Folders.Path";
+            this.cmbFolders.ValueMember = "Path";
             // 
             // dataSet
             // 

@@ -161,6 +161,8 @@ namespace SportsDriveRecorder.Dialogs
                 // directory returned as its value.
                 tblFolders.Rows.Add(new object[] { name, dir });
             }
+            // 先頭のフォルダを選んでおく(Mono は結び付けた一覧を選択しないまま表示する)
+            cmbFolders.SelectedIndex = dirs.Length > 0 ? 0 : -1;
         }
 
         #endregion
