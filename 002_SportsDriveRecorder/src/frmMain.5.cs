@@ -88,7 +88,8 @@ namespace SportsDriveRecorder
                 {
                     if (!File.Exists(chp.PathMp4))
                     {
-                        playMoviePanel_PlayMoveNotFound(this, System.EventArgs.Empty);
+                        // 一覧の選択変更を終えてから一度だけ閉じる(選択変更の中で一覧を消さない)
+                        BeginInvoke(new Action(() => { if (cardData != null) playMoviePanel_PlayMoveNotFound(this, System.EventArgs.Empty); }));
                         return false;
                     }
                 }
@@ -224,7 +225,8 @@ namespace SportsDriveRecorder
                 {
                     if (!File.Exists(chp.PathMp4))
                     {
-                        playMoviePanel_PlayMoveNotFound(this, System.EventArgs.Empty);
+                        // 一覧の選択変更を終えてから一度だけ閉じる(選択変更の中で一覧を消さない)
+                        BeginInvoke(new Action(() => { if (cardData != null) playMoviePanel_PlayMoveNotFound(this, System.EventArgs.Empty); }));
                         return false;
                     }
                 }
@@ -357,7 +359,8 @@ namespace SportsDriveRecorder
                 {
                     if (!File.Exists(chp.PathMp4))
                     {
-                        playMoviePanel_PlayMoveNotFound(this, System.EventArgs.Empty);
+                        // 一覧の選択変更を終えてから一度だけ閉じる(選択変更の中で一覧を消さない)
+                        BeginInvoke(new Action(() => { if (cardData != null) playMoviePanel_PlayMoveNotFound(this, System.EventArgs.Empty); }));
                         return false;
                     }
                 }
