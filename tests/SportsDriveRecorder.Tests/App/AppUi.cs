@@ -41,7 +41,7 @@ namespace SportsDriveRecorder.Tests.App
                 try { body(); } catch (Exception e) { error = e; }
                 timers.ForEach(t => t.Dispose());
                 timers.Clear();
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) { f.Close(); f.Dispose(); } // closed as the user would, so a failed test ends
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
