@@ -839,7 +839,7 @@ namespace SportsDriveRecorder
                     UpdateDispMode();
 
                     // 表示形態を変更
-                    if (playMoviePanel.PlayType != CommonConst.PlayType.Adventure)
+                    if (playMoviePanel.PlayType == CommonConst.PlayType.Movie)
                     {
                         int index = playMoviePanel.CurrentIndex;
                         // 表示位置に移動

@@ -97,12 +97,15 @@ namespace SportsDriveRecorder.Tests.App
             {
                 ResetSettings();
                 var form = OpenCard(out var player);
+                Select(form, "dgvRec", 1);                                             // the chapter list: trip 2
                 var tabs = Find<Tabs>(form, "tabControl");
                 tabs.SelectedIndex = 2;
                 Select(form, "dgvEvent", 0);
                 Assert.Equal(Const.CommonConst.PlayType.Event, player.PlayType);
                 Assert.Equal(player.MinValue, player.Value);
                 Assert.Equal("- 01.5", Find<Control>(player, "lblDiffSec").Text);       // the G event 1.5 s on
+                PlayTo(player, 2500);                                                  // into trip 1's second chapter
+                Assert.Equal(0, Find<Grid>(form, "dgvChapter").CurrentRow.Index);      // not trip 2's
 
                 tabs.SelectedIndex = 3;
                 Select(form, "dgvSurveillance", 0);
