@@ -690,7 +690,8 @@ namespace SportsDriveRecorder
             pnlCenter.Controls.Add(pnlPlayMoviePanel);
 
             // 一番上に上がり過ぎないように再描画
-            pnlCenter.Controls.Add(pnlBottom);
+            // (既に子の pnlBottom を Add しても Mono は順序を変えないので、後ろへ送る)
+            pnlBottom.SendToBack();
 
             // Tooltipを元に戻す
             playMoviePanel.OtherTooltip = null;
@@ -838,7 +839,7 @@ namespace SportsDriveRecorder
                     UpdateDispMode();
 
                     // 表示形態を変更
-                    if (playMoviePanel.PlayType != CommonConst.PlayType.Adventure)
+                    if (playMoviePanel.PlayType == CommonConst.PlayType.Movie)
                     {
                         int index = playMoviePanel.CurrentIndex;
                         // 表示位置に移動
