@@ -485,6 +485,9 @@ namespace SportsDriveRecorder
                 }
                 tempBitmap.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
+
+            // 一時ファイル削除
+            File.Delete(tempPath);
         }
 
         /// <summary>
