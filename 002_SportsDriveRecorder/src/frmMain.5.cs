@@ -550,6 +550,7 @@ namespace SportsDriveRecorder
 
             SortedDictionary<int, VideoFrame> dict = chp.GetPictureData(true).Video.GetCameraFrames(0);
             int prev = -1;
+            VideoFrame prevFrame = null;
             foreach (var key in dict.Keys)
             {
                 VideoFrame frame = dict[key];
@@ -558,6 +559,7 @@ namespace SportsDriveRecorder
                 if (prev == -1)
                 {
                     prev = ms;
+                    prevFrame = frame;
                     continue;
                 }
                 if (prev < ms)
@@ -569,10 +571,11 @@ namespace SportsDriveRecorder
                     sb.AppendLine(string.Format("Dialogue: 0,{0},{1},Default,,0000,0000,0000,,{2}",
                         string.Format("{0:0}:{1:00}:{2:00}.{3:00}", (int)from.TotalHours, from.Minutes, from.Seconds, from.Milliseconds / 10),
                         string.Format("{0:0}:{1:00}:{2:00}.{3:00}", (int)to.TotalHours, to.Minutes, to.Seconds, to.Milliseconds / 10),
-                        this.GetSubtitlesText(frame
+                        this.GetSubtitlesText(prevFrame
                             , chkDatetime, chkSpeed, chkAcceleration, chkPoint)));
 
                     prev = ms;
+                    prevFrame = frame;
                 }
             }
 
