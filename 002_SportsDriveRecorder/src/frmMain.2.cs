@@ -361,9 +361,10 @@ namespace SportsDriveRecorder
                         // 保存されたフォルダをパレットから参照できるようにする。
                         Settings.Default.pathDirGoogleEarth = saveFileDialog.FileName;
 
-                        string sSaveFileName = saveFileDialog.FileName;
+                        // KmlUtilが書き出す.kmzのファイル名
+                        string sSaveFileName = Path.ChangeExtension(saveFileDialog.FileName, ".kmz");
 
-                        if(playMoviePanel.PlayType == SportsDriveRecorder.Const.CommonConst.PlayType.Movie)
+                        if(playMoviePanel.PlayType == SportsDriveRecorder.Const.CommonConst.PlayType.Event)
                         {
                             MoveProtectInfo moveProtectInfo = (MoveProtectInfo)((DataRowView)dgvEvent.Rows[dgvEvent.CurrentRow.Index].DataBoundItem).Row[colEventMoveProtectInfo];
                             cardData.GetEventChapter(moveProtectInfo, out List<ChapterData> allMonitorChapterDataList, out int currentEventIndex, out int frameIndexFrom, out int frameIndexTo);

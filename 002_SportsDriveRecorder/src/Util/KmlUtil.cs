@@ -372,15 +372,18 @@ namespace SportsDriveRecorder.Util
                     placemark.Name = Resources.GEARTH_NAME_MYCAR;
                     placemark.StyleUrl = "track_style";
                     var descripiton = new StringBuilder();
-                    if (mpi.Detect != MoveProtectInfo.DetectStatus.SURV)
+                    if (mpi != null)
                     {
-                        descripiton.AppendFormat("{0}<br><br>", Resources.GEARTH_NAME_EVENT);
+                        if (mpi.Detect != MoveProtectInfo.DetectStatus.SURV)
+                        {
+                            descripiton.AppendFormat("{0}<br><br>", Resources.GEARTH_NAME_EVENT);
+                        }
+                        else
+                        {
+                            descripiton.AppendFormat("{0}<br><br>", Resources.GEARTH_NAME_SURVEILLANCE);
+                        }
+                        descripiton.AppendFormat(@"検知日時<br>{0}<br>", mpi.DateTime.ToString(dateTimeFormat, cultureInfo));
                     }
-                    else
-                    {
-                        descripiton.AppendFormat("{0}<br><br>", Resources.GEARTH_NAME_SURVEILLANCE);
-                    }
-                    descripiton.AppendFormat(@"検知日時<br>{0}<br>", mpi.DateTime.ToString(dateTimeFormat, cultureInfo));
                     placemark.Description = descripiton.ToString();
 
                     foreach (var info in arrayVdata)
@@ -448,7 +451,10 @@ namespace SportsDriveRecorder.Util
                     placemark.StyleUrl = "track_style";
                     var descripiton = new StringBuilder();
                     descripiton.AppendFormat("{0}<br><br>", Resources.GEARTH_NAME_ADVENTURE);
-                    descripiton.AppendFormat(@"検知日時<br>{0}<br>", ampi.DateTime.ToString(dateTimeFormat, cultureInfo));
+                    if (ampi != null)
+                    {
+                        descripiton.AppendFormat(@"検知日時<br>{0}<br>", ampi.DateTime.ToString(dateTimeFormat, cultureInfo));
+                    }
                     placemark.Description = descripiton.ToString();
 
                     foreach (var info in arrayVdata)
@@ -575,7 +581,7 @@ namespace SportsDriveRecorder.Util
                             if (placemark.Coordinates != null)
                             {
                                 var coordinates = placemark.Coordinates;
-                                sbFolders.AppendFormat(
+                                sbFolders.AppendFormat(cultureInfo,
                                     "<Point><coordinates>{0},{1},{2}</coordinates></Point>",
                                     coordinates.Longitude, coordinates.Latitude, coordinates.Altitude);
                                 sbFolders.AppendLine();
@@ -598,7 +604,7 @@ namespace SportsDriveRecorder.Util
                                     sWhen.AppendFormat("<when>{0}</when>", ConvDate2XmlYMD(track.When));
                                     sWhen.AppendLine();
 
-                                    sCoord.AppendFormat(
+                                    sCoord.AppendFormat(cultureInfo,
                                         "<gx:coord>{0} {1} {2}</gx:coord>",
                                         track.Longitude, track.Latitude, track.Altitude);
                                     sCoord.AppendLine();
@@ -870,42 +876,42 @@ namespace SportsDriveRecorder.Util
             // 経度
             if (lookAtData.Longitude != null)
             {
-                sbLookAt.AppendFormat("<longitude>{0}</longitude>", lookAtData.Longitude);
+                sbLookAt.AppendFormat(cultureInfo, "<longitude>{0}</longitude>", lookAtData.Longitude);
                 sbLookAt.AppendLine();
             }
 
             // 緯度
             if (lookAtData.Latitude != null)
             {
-                sbLookAt.AppendFormat("<latitude>{0}</latitude>", lookAtData.Latitude);
+                sbLookAt.AppendFormat(cultureInfo, "<latitude>{0}</latitude>", lookAtData.Latitude);
                 sbLookAt.AppendLine();
             }
 
             // 高度
             if (lookAtData.Altitude != null)
             {
-                sbLookAt.AppendFormat("<altitude>{0}</altitude>", lookAtData.Altitude);
+                sbLookAt.AppendFormat(cultureInfo, "<altitude>{0}</altitude>", lookAtData.Altitude);
                 sbLookAt.AppendLine();
             }
 
             // Heading
             if (lookAtData.Heading != null)
             {
-                sbLookAt.AppendFormat("<heading>{0}</heading>", lookAtData.Heading);
+                sbLookAt.AppendFormat(cultureInfo, "<heading>{0}</heading>", lookAtData.Heading);
                 sbLookAt.AppendLine();
             }
 
             // Tilt
             if (lookAtData.Tilt != null)
             {
-                sbLookAt.AppendFormat("<tilt>{0}</tilt>", lookAtData.Tilt);
+                sbLookAt.AppendFormat(cultureInfo, "<tilt>{0}</tilt>", lookAtData.Tilt);
                 sbLookAt.AppendLine();
             }
 
             // 拡大縮小率
             if (lookAtData.Range != null)
             {
-                sbLookAt.AppendFormat("<range>{0}</range>", lookAtData.Range);
+                sbLookAt.AppendFormat(cultureInfo, "<range>{0}</range>", lookAtData.Range);
                 sbLookAt.AppendLine();
             }
 
