@@ -281,15 +281,16 @@ public partial class frmMain : Form
             if (isLoading) return;
             isLoading = true;
 
-            // 再生位置にマーカーを移動
-            string key = $"C{vCurrentRowIndex}";
+            DataRowView drv = (DataRowView)dgvChapter.CurrentRow.DataBoundItem;
+            Types.ChapterData chapter =
+                (Types.ChapterData)drv.Row[colChapterChapterData];
+
+            // 再生位置にマーカーを移動(マーカーは走行とチャプターの番号で登録)
+            string key = $"C{cardData.TripList.IndexOf(chapter.Parent)}_{vCurrentRowIndex}";
 
             webMapControl.ChangeActiveMarker(key);
 
             // サムネイルがなかったら生成してみる
-            DataRowView drv = (DataRowView)dgvChapter.CurrentRow.DataBoundItem;
-            Types.ChapterData chapter =
-                (Types.ChapterData)drv.Row[colChapterChapterData];
             if (drv.Row[colChapterThumb] == DBNull.Value)
             {
                 // サムネイルをクリックしていないときしか通らない、はず

@@ -949,7 +949,6 @@ namespace SportsDriveRecorder
             int latitude = 0;
             int longitude = 0;
 
-            int newIndex = 0;
             // 記録ループ
             for (int tripI = 0; tripI < cardData.TripList.Count; tripI++)
             {
@@ -985,9 +984,10 @@ namespace SportsDriveRecorder
                         string strDatetime = prevDateTime.Value.ToString(this.dateFormat,
                                                         this.dateTimeCultureInfo);
 
-                        string key = string.Format("{0}{1}",
+                        string key = string.Format("{0}{1}_{2}",
                                                             "C",
-                                                            newIndex++);
+                                                            tripI,
+                                                            chapterI);
 
                         this.webMapControl.AddMarker(key,
                                                         lat,
