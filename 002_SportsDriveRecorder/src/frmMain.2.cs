@@ -837,8 +837,8 @@ namespace SportsDriveRecorder
                     }
                     UpdateDispMode();
 
-                    // 表示形態を変更
-                    if (playMoviePanel.PlayType != CommonConst.PlayType.Adventure)
+                    // 表示形態を変更(チャプター一覧は通常の走行再生のときだけ)
+                    if (playMoviePanel.PlayType == CommonConst.PlayType.Movie)
                     {
                         int index = playMoviePanel.CurrentIndex;
                         // 表示位置に移動
