@@ -146,6 +146,7 @@ namespace SportsDriveRecorder.Tests.App
                 window.Close();
                 Assert.Same(form, map.FindForm());
                 Assert.False(window.IsDisposed);
+                window.Dispose(); // Mono leaves an owned window open when its owner closes
             });
         }
     }
