@@ -1086,6 +1086,14 @@ namespace SportsDriveRecorder
                   MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             }
         }
+
+        /// <summary>
+        /// 一覧の選択変更を終えてから一度だけ閉じる(選択変更の中で一覧を消さない)
+        /// </summary>
+        private void BeginPlayMoveNotFound()
+        {
+            BeginInvoke(new Action(() => { if (cardData != null) playMoviePanel_PlayMoveNotFound(this, System.EventArgs.Empty); }));
+        }
         #endregion 再生走行が変わったとき
 
         #region グラフ表示

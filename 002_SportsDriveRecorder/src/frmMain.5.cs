@@ -88,8 +88,7 @@ namespace SportsDriveRecorder
                 {
                     if (!File.Exists(chp.PathMp4))
                     {
-                        // 一覧の選択変更を終えてから一度だけ閉じる(選択変更の中で一覧を消さない)
-                        BeginInvoke(new Action(() => { if (cardData != null) playMoviePanel_PlayMoveNotFound(this, System.EventArgs.Empty); }));
+                        BeginPlayMoveNotFound();
                         return false;
                     }
                 }
@@ -225,8 +224,7 @@ namespace SportsDriveRecorder
                 {
                     if (!File.Exists(chp.PathMp4))
                     {
-                        // 一覧の選択変更を終えてから一度だけ閉じる(選択変更の中で一覧を消さない)
-                        BeginInvoke(new Action(() => { if (cardData != null) playMoviePanel_PlayMoveNotFound(this, System.EventArgs.Empty); }));
+                        BeginPlayMoveNotFound();
                         return false;
                     }
                 }
@@ -359,8 +357,7 @@ namespace SportsDriveRecorder
                 {
                     if (!File.Exists(chp.PathMp4))
                     {
-                        // 一覧の選択変更を終えてから一度だけ閉じる(選択変更の中で一覧を消さない)
-                        BeginInvoke(new Action(() => { if (cardData != null) playMoviePanel_PlayMoveNotFound(this, System.EventArgs.Empty); }));
+                        BeginPlayMoveNotFound();
                         return false;
                     }
                 }
