@@ -135,7 +135,7 @@ namespace SportsDriveRecorder.Types
         /// <summary>
         /// バージョンアップ可否を判定
         /// </summary>
-        /// <returns>自バージョンがサーバーのバージョン以上(更新不要)なら true</returns>
+        /// <returns></returns>
         public bool IsNewVersion(FileVersionInfo version)
         {
             // The server parts start at 0 and keep whatever was parsed before any exception,
