@@ -129,7 +129,7 @@ namespace Controls{
 		//
 		//枠線のスタイルを変更したら、再描画を指示する
 		//
-		public OutlineStyles OutlineStyle{
+		private OutlineStyles OutlineStyle{
 				get{
 					return outlineStyle;
 				}

@@ -85,7 +85,7 @@ static class Program
         // パネルと入力
         p = Page(tabs, "パネル");
         Put(p, new Bevel { BevelOuter = Border3DStyle.Raised, BevelInner = Border3DStyle.Sunken }, 10, 10, 200, 80);
-        Put(p, new DecorationPanel { UseHatchBrush = true, HatchStyle = System.Drawing.Drawing2D.HatchStyle.DiagonalCross, ForeColor = Color.SteelBlue, OutlineColor = Color.Navy, OutlineStyle = DecorationPanel.OutlineStyles.DoubleLine }, 220, 10, 200, 80);
+        Put(p, new DecorationPanel { UseHatchBrush = true, HatchStyle = System.Drawing.Drawing2D.HatchStyle.DiagonalCross, ForeColor = Color.SteelBlue, OutlineColor = Color.Navy }, 220, 10, 200, 80);
         Put(p, new TitlePanel(), 430, 10, 300, 40).Controls.Add(new Label { Text = "タイトル", BackColor = Color.Transparent, Location = new Point(8, 2), AutoSize = true });
         Put(p, new PictureButton { Text = "ボタン" }, 740, 10, 120, 40);
         Put(p, new CarStatusPanel(), 10, 100, 300, 40).SetValues("実車");
