@@ -4,17 +4,16 @@ using System.Linq;
 using DataLibrary.Db.Types;
 using DataLibrary.Map;
 using DataLibrary.Pictures.Types;
-using DataLibrary.Util;
 using Xunit;
 using static SportsDriveRecorder.Tests.DataLib.CardDataBuilder;
 
 namespace SportsDriveRecorder.Tests.DataLib
 {
-    public class ChapterMp4ReadingTests : IDisposable
+    public class PictureDataTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "chapter-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "picture-" + Guid.NewGuid().ToString("N"));
 
-        public ChapterMp4ReadingTests() { Directory.CreateDirectory(dir); }
+        public PictureDataTests() { Directory.CreateDirectory(dir); }
 
         public void Dispose() { Directory.Delete(dir, true); }
 
@@ -99,32 +98,19 @@ namespace SportsDriveRecorder.Tests.DataLib
         }
 
         [Fact]
-        public void AnExportedClipIsReadBackAsACutVideo()
+        public void AMovieDatWithASoundFrameIsReadWhole()
         {
-            var chapter = Read(Concat(At(1000, 20), At(1500, 30)), Concat(At(2000, 40), At(2500, 50)));
-            var cut = new CutVideoKihonInfo(chapter.Video, 500, 1500, 1000, true, false, true, false);
+            string dat = Path.Combine(dir, "M2405010930000001.DAT");
+            File.WriteAllBytes(dat, MovieDat(Header(0x10, T0, 0),
+                MovieBlock((At(1000, 20), new byte[100]), (At(1100, 0, 0xAA), new byte[30]), (At(1200, 30), new byte[100])),
+                MovieBlock((At(2000, 40), new byte[100]))));
 
-            // The export appends [size]'udat'[FileInfoData][serialized info] to the joined clip.
-            string mp4 = Path.Combine(dir, "CUT.MP4");
-            WriteClip(mp4, 1);
-            byte[] blob = CutVideoUtility.WriteBinaryData(cut);
-            using (var f = new FileStream(mp4, FileMode.Append))
-            {
-                var size = BitConverter.GetBytes((uint)(16 + blob.Length));
-                Array.Reverse(size);
-                f.Write(size, 0, 4);
-                f.Write(new byte[] { (byte)'u', (byte)'d', (byte)'a', (byte)'t' }, 0, 4);
-                f.Write(FileInfoData, 0, 8);
-                f.Write(blob, 0, blob.Length);
-            }
-            var picture = new PictureData(mp4, RecType.MOVMangaer, FileInfoData);
+            var picture = new PictureData(dat, RecType.MovieRec, null);
 
-            Assert.True(picture.Video.IsCutVideo);
-            Assert.True(picture.Video.IsDatetime && picture.Video.IsAcceleration);
-            Assert.False(picture.Video.IsSpeed || picture.Video.IsPoint);
+            Assert.Empty(picture.Errors);
             var frames = picture.Video.GetCameraFrames(0);
-            Assert.Equal(1000, frames.Keys.Last());
-            Assert.Equal(new[] { 30, 40, 50 }, new[] { frames[0].Speed, frames[500].Speed, frames[1000].Speed });
+            Assert.Equal(new[] { 0, 200, 1000 }, frames.Keys.ToArray());
+            Assert.Equal(new[] { 20, 30, 40 }, frames.Values.Select(f => f.Speed).ToArray());
         }
     }
 }
