@@ -1,39 +1,29 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Web.WebView2.WinForms;
 using WebMapControl;
 using Xunit;
+using static SportsDriveRecorder.Tests.App.AppUi;
 using Map = WebMapControl.WebMapControl;
 
 namespace SportsDriveRecorder.Tests.WebMap
 {
-    public class WebMapControlTests
+    public class WebMapControlTests : IDisposable
     {
+        private readonly Form form = new Form();
+
+        public void Dispose() { form.Dispose(); } // an open form would be taken for a dialog by the next class's test
+
         // Shows the control in a form and runs the message loop until the page has reported
         // start-up; returns the scripts the page was given.
-        private static List<string> Start(Map map)
+        private List<string> Start(Map map)
         {
-            var form = new Form();
             form.Controls.Add(map);
             form.Show();
-            var watch = Stopwatch.StartNew();
-            while (map.CurrentMapState != MapState.Run && watch.ElapsedMilliseconds < 10000)
-            {
-                Application.DoEvents();
-            }
-            Assert.Equal(MapState.Run, map.CurrentMapState);
+            Assert.True(Pump(() => map.CurrentMapState == MapState.Run, 10000));
             return ((WebView2)map.Controls[0]).CoreWebView2.ExecutedScripts;
-        }
-
-        private static void Pump()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-            }
         }
 
         [Fact]
@@ -84,11 +74,11 @@ namespace SportsDriveRecorder.Tests.WebMap
             var webView = (WebView2)map.Controls[0];
             Start(map);
 
-            foreach (string id in new[] { "C3", "E4", "X9" })
+            foreach (string id in new[] { "X9", "C3", "E4" }) // handled in turn: X9's click, if any, comes first
             {
                 webView.CoreWebView2.ExecuteScriptAsync($"window.chrome.webview.postMessage(\"{id}\");");
             }
-            Pump();
+            Pump(() => clicks.Count >= 2);
 
             Assert.Equal(new[] { ("C3", MarkerType.NORMAL, 1, 2, -1), ("E4", MarkerType.EVENT, -1, -1, 4) },
                 clicks.Select(e => (e.Id, e.Marker, e.TripIndex, e.ChapterIndex, e.EventIndex)));
