@@ -1,10 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using DataLibrary.Util;
 using SportsDriveRecorder.Types;
 using Xunit;
+using static SportsDriveRecorder.Tests.DataLib.CardDataBuilder;
 
 namespace SportsDriveRecorder.Tests.App
 {
@@ -14,15 +14,8 @@ namespace SportsDriveRecorder.Tests.App
     {
         private const long Secs = 0x644FA9C0; // 2023-05-01 12:00:00 in Tokyo wall-clock time
 
-        private static byte[] Record(string name, long secs)
-        {
-            var r = new byte[80];
-            r[0] = 0x17;
-            r[2] = (byte)(secs >> 24); r[3] = (byte)(secs >> 16); r[4] = (byte)(secs >> 8); r[5] = (byte)secs;
-            r[6] = r[7] = r[8] = 0xFF; // no GPS
-            Encoding.ASCII.GetBytes(name, 0, 16, r, 64);
-            return r;
-        }
+        private static byte[] Vrec(string name, long secs) =>
+            Entry(0x17, Record(new DateTime(1970, 1, 1).AddSeconds(secs), 0, double.NaN, double.NaN, 0, 0, 0, 0), name, 80);
 
         [Fact]
         public void OpeningACardGroupsChaptersByTripNameAndConsecutiveNumbers()
@@ -35,9 +28,9 @@ namespace SportsDriveRecorder.Tests.App
                 File.WriteAllBytes(Path.Combine(dir, f), new byte[0]);
             }
             File.WriteAllBytes(Path.Combine(dir, "VREC_MOV_MNG.DAT"), new byte[64]
-                .Concat(Record("2305011200000001", Secs)).Concat(Record("2305011200000002", Secs + 60))
-                .Concat(Record("2305011200000004", Secs + 180)).Concat(Record("2305011300000001", Secs + 3600))
-                .Concat(Record("NOT-A-CARD-NAME.", Secs)).ToArray());
+                .Concat(Vrec("2305011200000001", Secs)).Concat(Vrec("2305011200000002", Secs + 60))
+                .Concat(Vrec("2305011200000004", Secs + 180)).Concat(Vrec("2305011300000001", Secs + 3600))
+                .Concat(Vrec("NOT-A-CARD-NAME.", Secs)).ToArray());
 
             using (var card = new CardData(dir, false))
             {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using static SportsDriveRecorder.Tests.DataLib.CardDataBuilder;
 
 namespace SportsDriveRecorder.Tests.App
@@ -48,16 +47,15 @@ namespace SportsDriveRecorder.Tests.App
                     File.Copy(Clip.Value, mp4);
                     var header = Header(0x10, Start(t, c), 0, Option(0x00, 0x01, 0x07, 0x13), Option(0x01, 0x09, 0x00), Option(0x10, 0x03, 0x01));
                     AppendUdat(mp4, header, Frames(t, c, 0), Frames(t, c, 1));
-                    byte[] r = Entry(t, c, 0, 80);
-                    r[0] = 0x17;
+                    byte[] r = Entry(0x17, Frame(t, c, 0), Name(t, c), 80);
                     vrec.Write(r, 0, r.Length);
                 }
             }
             File.WriteAllBytes(Path.Combine(move, "VREC_MOV_MNG.DAT"), vrec.ToArray());
 
             var prct = new byte[13312];
-            byte[] g = Entry(GTrip, gChapter, GOffsetMs, 512), surv = Entry(SurvTrip, SurvChapter, SurvOffsetMs, 512);
-            g[0] = surv[0] = 0x10;
+            byte[] g = Entry(0x10, Frame(GTrip, gChapter, GOffsetMs), Name(GTrip, gChapter), 512),
+                surv = Entry(0x10, Frame(SurvTrip, SurvChapter, SurvOffsetMs), Name(SurvTrip, SurvChapter), 512);
             g[80] = 1;    // protected
             surv[81] = 1; // valid surveillance recording
             g.CopyTo(prct, 512);
@@ -74,15 +72,6 @@ namespace SportsDriveRecorder.Tests.App
             double along = (2000 * c + ms) / 1000.0; // seconds into the trip
             return Record(Start(t, c).AddSeconds(ms / 1000), TimeStamp(t, c) + (uint)ms, 139.7 + 0.0001 * along + 0.01 * t,
                 35.68, 40 + (int)along, 0.1 * (ms / 500), -0.1, 0);
-        }
-
-        // A management record: the frame at that moment, followed by the chapter's name.
-        private static byte[] Entry(int t, int c, int ms, int size)
-        {
-            var r = new byte[size];
-            Frame(t, c, ms).CopyTo(r, 0);
-            Encoding.ASCII.GetBytes(Name(t, c)).CopyTo(r, 64);
-            return r;
         }
     }
 }

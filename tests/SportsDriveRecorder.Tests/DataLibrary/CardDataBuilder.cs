@@ -69,6 +69,16 @@ namespace SportsDriveRecorder.Tests.DataLib
             return r;
         }
 
+        // A management record (VREC_MOV_MNG.DAT, MOV_PRCT.DAT): its type, a frame record, the chapter's name at 64.
+        public static byte[] Entry(byte type, byte[] frame, string name, int size)
+        {
+            var r = new byte[size];
+            frame.CopyTo(r, 0);
+            r[0] = type;
+            System.Text.Encoding.ASCII.GetBytes(name).CopyTo(r, 64);
+            return r;
+        }
+
         // Appends one udat box: version, entry count, (absolute offset, length) pairs, the entries.
         public static void AppendUdat(string mp4Path, params byte[][] entries)
         {
