@@ -20,6 +20,8 @@ namespace SportsDriveRecorder.Tests.App
             string dir = Path.Combine(Path.GetTempPath(), "sdr-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            // New controls install no context: Mono's posts to the process's first UI thread, not the test's (Open sets the test's).
+            WindowsFormsSynchronizationContext.AutoInstall = false;
         }
 
         /// <summary>Default settings, no first-start dialog and a version file address that answers nothing.</summary>
@@ -91,8 +93,7 @@ namespace SportsDriveRecorder.Tests.App
         public static frmMain Open()
         {
             var form = new frmMain();
-            // as Application.Run does, so that the version check reports back on this thread (Mono's
-            // WindowsFormsSynchronizationContext, installed by each new control, posts to the process's first UI thread)
+            // as Application.Run does, so that the version check and the progress dialogs report back on this thread
             SynchronizationContext.SetSynchronizationContext(new ThreadContext());
             bool shown = false;
             form.Shown += (s, e) => shown = true;
@@ -115,9 +116,36 @@ namespace SportsDriveRecorder.Tests.App
             Pump(() => form.IsDisposed);
         }
 
+        /// <summary>Opens the main window and reads a new <see cref="TestCard"/> as File→Open ends.</summary>
+        public static frmMain OpenCard()
+        {
+            var form = Open();
+            Xunit.Assert.True(form.ReadFile(Path.Combine(TestCard.Write(), "MOVE")));
+            return form;
+        }
+
         /// <summary>The designer field <paramref name="name"/> of a form (names repeat inside user controls).</summary>
         public static T Find<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        /// <summary>The text of Mono's message box, or null for another form.</summary>
+        public static string BoxText(Form f) => f.GetType().Name == "MessageBoxForm" ? Find<string>(f, "msgbox_text") : null;
+
+        /// <summary>Clicks a button of a dialog once its own loop runs; false, as an answer that leaves the dialog to close itself.</summary>
+        public static bool Later(Form f, string button)
+        {
+            f.BeginInvoke(new Action(() => Click(f, button)));
+            return false;
+        }
+
+        /// <summary>Mono's save or open dialog (a common dialog's form): the file name is typed and the button pressed.</summary>
+        public static bool TypeFileName(Form f, string path)
+        {
+            if (f.GetType().Name != "DialogForm") return false;
+            f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            f.AcceptButton.PerformClick();
+            return true;
+        }
 
         public static ToolStripMenuItem Item(Form form, string name) =>
             form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Name == name);

@@ -35,7 +35,7 @@ namespace SportsDriveRecorder.Tests.App
             Answer(f =>
             {
                 if (f == dialog) f.BeginInvoke(act);
-                else if (f.GetType().Name == "MessageBoxForm") { boxes.Add(Find<string>(f, "msgbox_text")); f.DialogResult = DialogResult.OK; }
+                else if (BoxText(f) != null) { boxes.Add(BoxText(f)); f.DialogResult = DialogResult.OK; }
                 return false;
             });
             dialog.ShowDialog();

@@ -36,12 +36,12 @@ namespace SportsDriveRecorder.Tests.App
             var boxes = new List<string>();
             Answer(f =>
             {
-                if (f is MovieTypeSelectDialog) f.BeginInvoke(new Action(Find<Button>(f, open()).PerformClick));
+                if (f is MovieTypeSelectDialog) Later(f, open());
                 else if (f is BackupDialog || f is CleanupDialog) f.BeginInvoke(new Action(() => { job()(f); f.Close(); }));
                 else if (f is BackupFolderSelectDialog) f.BeginInvoke(new Action(() => { Click(f, "btnOk"); f.Close(); })); // stays open in clean-up
                 else
                 {
-                    if (f.GetType().Name == "MessageBoxForm") boxes.Add(Find<string>(f, "msgbox_text"));
+                    if (BoxText(f) != null) boxes.Add(BoxText(f));
                     f.DialogResult = DialogResult.OK;
                 }
                 return false;

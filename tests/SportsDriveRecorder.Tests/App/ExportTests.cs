@@ -30,11 +30,8 @@ namespace SportsDriveRecorder.Tests.App
         private static (frmMain Form, PlayMoviePanel Player) OpenCard(int ms)
         {
             ResetSettings();
-            // the progress dialog's worker reports to the test's UI thread, not through the context a new control would install
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            var form = Open();
+            var form = AppUi.OpenCard();
             var player = Find<PlayMoviePanel>(form, "playMoviePanel");
-            Assert.True(form.ReadFile(Path.Combine(TestCard.Write(), "MOVE")));
             Assert.True(Pump(() => player.IsFilter));
             player.Play();
             Pump(() => false, 300);
@@ -44,22 +41,7 @@ namespace SportsDriveRecorder.Tests.App
             return (form, player);
         }
 
-        /// <summary>Mono's save or open dialog (a common dialog's form): the file name is typed and the button pressed.</summary>
-        private static bool SaveAs(Form f, string path)
-        {
-            if (f.GetType().Name != "DialogForm") return false;
-            f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-            f.AcceptButton.PerformClick();
-            return true;
-        }
-
-        private static bool Press(Form f, string button)
-        {
-            f.BeginInvoke(new Action(Find<Button>(f, button).PerformClick));
-            return false;
-        }
-
-        private static string Text(Form box) => box.GetType().Name == "MessageBoxForm" ? Find<string>(box, "msgbox_text") : box.Text;
+        private static string Text(Form box) => BoxText(box) ?? box.Text;
 
         /// <summary>The cut button pressed at <paramref name="from"/> and again at <paramref name="to"/>.</summary>
         private static void Cut(frmMain form, PlayMoviePanel player, int from, int to)
@@ -109,9 +91,9 @@ namespace SportsDriveRecorder.Tests.App
                         Find<CheckBox>(f, "chkDatetime").Checked = false;
                         Find<CheckBox>(f, "chkAcceleration").Checked = false;
                         Find<CheckBox>(f, "chkPoint").Checked = false;
-                        return Press(f, "btnOk");
+                        return Later(f, "btnOk");
                     }
-                    if (SaveAs(f, jpg)) return false;
+                    if (TypeFileName(f, jpg)) return false;
                     said.Add(Text(f));
                     return true;
                 });
@@ -151,15 +133,15 @@ namespace SportsDriveRecorder.Tests.App
                         Find<CheckBox>(f, "chkSpeed").Checked = false;
                         Find<CheckBox>(f, "chkAcceleration").Checked = false;
                         Find<CheckBox>(f, "chkPoint").Checked = false;
-                        return Press(f, "btnOk");
+                        return Later(f, "btnOk");
                     }
-                    if (f is MovieTypeSelectDialog) return Press(f, "btnPC");
+                    if (f is MovieTypeSelectDialog) return Later(f, "btnPC");
                     if (f is ExportPictureDialog)
                     {
                         locked = !Find<CheckBox>(f, "chkDatetime").Enabled && !Find<CheckBox>(f, "chkDatetime").Checked;
                         return true;
                     }
-                    if (f is TaskProgressDialog || SaveAs(f, mp4)) return false;
+                    if (f is TaskProgressDialog || TypeFileName(f, mp4)) return false;
                     said.Add(Text(f));
                     return true;
                 });
@@ -200,7 +182,7 @@ namespace SportsDriveRecorder.Tests.App
             {
                 Answer(f =>
                 {
-                    if (SaveAs(f, Path.ChangeExtension(kmz, null))) return false; // typed without the extension
+                    if (TypeFileName(f, Path.ChangeExtension(kmz, null))) return false; // typed without the extension
                     said.Add(Text(f));
                     f.DialogResult = DialogResult.No; // not opened in Google Earth
                     return false;
@@ -230,11 +212,11 @@ namespace SportsDriveRecorder.Tests.App
             {
                 Answer(f =>
                 {
-                    if (f is ExportMovieDialog || f is ExportPictureDialog) return Press(f, "btnOk");
-                    if (f is TaskProgressDialog || SaveAs(f, bad + (Application.OpenForms.OfType<ExportPictureDialog>().Any() ? ".jpg" : ".mp4"))) return false;
+                    if (f is ExportMovieDialog || f is ExportPictureDialog) return Later(f, "btnOk");
+                    if (f is TaskProgressDialog || TypeFileName(f, bad + (Application.OpenForms.OfType<ExportPictureDialog>().Any() ? ".jpg" : ".mp4"))) return false;
                     said.Add(Text(f));
                     foreach (var d in Application.OpenForms.OfType<ExportMovieDialog>().ToList())
-                        Press(d, "btnAbort"); // the cut is left after the refusal
+                        Later(d, "btnAbort"); // the cut is left after the refusal
                     return true;
                 });
                 var (form, player) = OpenCard(500);

@@ -24,12 +24,11 @@ namespace SportsDriveRecorder.Tests.App
     {
         private static List<Form> Boxes;
 
-        // Opens a card as File→Open ends (ReadFile); message boxes, which none of these jobs should raise, are closed and kept in Boxes.
+        // Opens a card; message boxes, which none of these jobs should raise, are closed and kept in Boxes.
         private static frmMain OpenCard(out PlayMoviePanel player, bool closeBoxes = true)
         {
-            Boxes = closeBoxes ? Answer(f => f.GetType().Name == "MessageBoxForm") : new List<Form>();
-            var form = Open();
-            Assert.True(form.ReadFile(Path.Combine(TestCard.Write(), "MOVE")));
+            Boxes = closeBoxes ? Answer(f => BoxText(f) != null) : new List<Form>();
+            var form = AppUi.OpenCard();
             player = Find<PlayMoviePanel>(form, "playMoviePanel");
             return form;
         }
@@ -37,7 +36,7 @@ namespace SportsDriveRecorder.Tests.App
         private static void Done(frmMain form)
         {
             form.Close();
-            Assert.DoesNotContain(Boxes, f => f.GetType().Name == "MessageBoxForm");
+            Assert.DoesNotContain(Boxes, f => BoxText(f) != null);
         }
 
         // A row chosen as a click chooses it: the first visible cell becomes current.

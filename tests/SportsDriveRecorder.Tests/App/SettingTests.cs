@@ -13,13 +13,8 @@ namespace SportsDriveRecorder.Tests.App
     // no removable drive, so the tests start where EditSetting goes on once a drive is chosen.
     public class SettingTests
     {
-        // an 8-byte item: group code and data, 0xFF-padded, then the XOR of the first seven bytes
-        private static byte[] Item(params byte[] b)
-        {
-            var r = b.Concat(Enumerable.Repeat((byte)0xFF, 7 - b.Length)).ToList();
-            r.Add(r.Aggregate((x, y) => (byte)(x ^ y)));
-            return r.ToArray();
-        }
+        // an 8-byte item as in a movie header, its data 0xFF-padded
+        private static byte[] Item(params byte[] b) => DataLib.CardDataBuilder.Option(b[0], b[1], b.Skip(2).Concat(Enumerable.Repeat((byte)0xFF, 5)).ToArray());
 
         private static string Hex(params byte[][] items) => string.Join(" ", items.Select(i => BitConverter.ToString(i).Replace("-", " ")));
 
@@ -47,7 +42,7 @@ namespace SportsDriveRecorder.Tests.App
                     if (f is ConfigSeparateDialog || f is ConfigAllInOneDialog)
                     {
                         edit(f);
-                        f.BeginInvoke(new Action(Find<Button>(f, "btnOk").PerformClick));
+                        Later(f, "btnOk");
                     }
                     else if (f is ConfigModelSelectDialog) edit(f);
                     else f.DialogResult = DialogResult.OK; // 書き込み確認, 保存完了
@@ -111,7 +106,7 @@ namespace SportsDriveRecorder.Tests.App
             string dir = Card(Item(0x00, 0x01, 0x07, 0x13), Item(0x10, 0x06, 0x00), Item(0x03, 0x01, 0x02));
             string written = EditSetting(dir, f =>
             {
-                if (f is ConfigModelSelectDialog) f.BeginInvoke(new Action(Find<IButtonControl>(f, "btnAllInOne").PerformClick));
+                if (f is ConfigModelSelectDialog) Later(f, "btnAllInOne");
                 else Assert.Equal(new object[] { 0, 2 }, new[] { "cmbRec", "cmbBuzzerAction" }.Select(n => Value(f, n)));
             });
             Assert.Contains("03 01 02 FF FF FF FF 00", written);
@@ -127,7 +122,7 @@ namespace SportsDriveRecorder.Tests.App
                 var form = Open();
                 Click(form, "btnSetting");
                 Assert.True(Pump(() => boxes.Count > 0));
-                Assert.Equal(Properties.Resources.MessageBoxNotFindDrive, Find<string>(boxes.Single(), "msgbox_text")); // Mono's message box
+                Assert.Equal(Properties.Resources.MessageBoxNotFindDrive, BoxText(boxes.Single()));
                 form.Close();
             });
         }

@@ -144,7 +144,7 @@ namespace SportsDriveRecorder.Tests.App
                     {
                         Find<RadioButton>(f, "rbtnSpeedMeterMPH").Checked = true;
                         Find<ComboBox>(f, "cmbDateFormat").SelectedValue = (int)Const.enumVW_DATETIMEFORMAT.DATE_FORMAT_YMD_24H;
-                        f.BeginInvoke(new Action(Find<Button>(f, "btnOk").PerformClick)); // asks for the restart
+                        Later(f, "btnOk"); // asks for the restart
                         return false;
                     }
                     f.DialogResult = DialogResult.Yes; // 再起動しますか
