@@ -121,7 +121,7 @@ static class Program
         // DataGrid
         p = Page(tabs, "DataGrid");
         DataTable table = new DataTable("cards");
-        table.Columns.Add("code"); table.Columns.Add("dir"); table.Columns.Add("g", typeof(double));
+        table.Columns.Add("code"); table.Columns.Add("dir"); table.Columns.Add("g", typeof(double)).DefaultValue = 0.0; // 新しい行にも G の値
         table.Rows.Add("0012", "11", 0.3); table.Rows.Add("0345", "22", 1.2); table.Rows.Add("12a", "33", 2.4);
         ComboBox dirs = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         foreach (string v in new[] { "11", "22", "33" }) dirs.Items.Add(new ValueNamePair(v, "方向" + v));
@@ -129,9 +129,11 @@ static class Program
         style.GridColumnStyles.Add(new DataGridCheckValueColumn { MappingName = "code", HeaderText = "コード(4桁)", ColumnDataType = ColumnDataTypes.ZeroPaddingString, MaxLength = 4, MinValue = 1, Width = 120 });
         style.GridColumnStyles.Add(new DataGridComboBoxColumn(dirs) { MappingName = "dir", HeaderText = "方向", Width = 120 });
         style.GridColumnStyles.Add(new DataGridGValueColumn { MappingName = "g", HeaderText = "G", Width = 80 });
-        SimpleDataGrid grid = Put(p, new SimpleDataGrid(), 10, 10, 400, 200);
+        DataGrid grid = Put(p, new DataGrid(), 10, 10, 400, 200);
         grid.TableStyles.Add(style);
         grid.DataSource = table;
+        // 単一行選択 (Mono の DataGrid.Select は編集を終えるので、編集する列は上の DataGrid に置く)
+        Put(p, new SimpleDataGrid(), 420, 10, 400, 200).DataSource = table;
 
         Application.Run(form);
     }
