@@ -45,7 +45,9 @@ namespace SportsDriveRecorder.Dialogs
         /// </summary>
         public DriveInfo[] GetRemovableDrives()
         {
-            return DriveInfo.GetDrives().Where(drive => drive.DriveType == DriveType.Removable).ToArray();
+            // Linux の Mono はカードも固定ドライブとするので、/media と /run/media に差されたものもリムーバブルとする
+            return DriveInfo.GetDrives().Where(drive => drive.DriveType == DriveType.Removable
+                || drive.Name.StartsWith("/media/") || drive.Name.StartsWith("/run/media/")).ToArray();
         }
 
         protected override void OnLoad(EventArgs e)

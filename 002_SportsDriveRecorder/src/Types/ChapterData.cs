@@ -323,7 +323,7 @@ namespace SportsDriveRecorder.Types
                                         graphics.FillRectangle(brush, 0, (bitmap.Height - 10), bitmap.Width, 10);
                                     }
 
-                                    path = Path.GetDirectoryName(path) + @"\" + Path.GetFileNameWithoutExtension(path) + "_edit" + ".jpeg";
+                                    path = Path.Combine(Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path) + "_edit" + ".jpeg");
                                     bitmap.Save(path, ImageFormat.Jpeg);
                                 }
                             }
