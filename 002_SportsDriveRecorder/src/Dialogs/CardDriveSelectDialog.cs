@@ -7,7 +7,6 @@
 using System;
 using System.ComponentModel;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using SportsDriveRecorder.Controls;
 using SportsDriveRecorder.Properties;
@@ -45,9 +44,7 @@ namespace SportsDriveRecorder.Dialogs
         /// </summary>
         public DriveInfo[] GetRemovableDrives()
         {
-            // Linux の Mono はカードも固定ドライブとするので、/media と /run/media に差されたものもリムーバブルとする
-            return DriveInfo.GetDrives().Where(drive => drive.DriveType == DriveType.Removable
-                || drive.Name.StartsWith("/media/") || drive.Name.StartsWith("/run/media/")).ToArray();
+            return ViewerSettingDialog.GetRemovableDrives();
         }
 
         protected override void OnLoad(EventArgs e)

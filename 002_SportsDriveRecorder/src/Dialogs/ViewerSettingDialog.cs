@@ -212,17 +212,18 @@ namespace SportsDriveRecorder.Dialogs
         }
 
         /// <summary>
-        /// Filters DriveInfo.GetDrives down to drives whose type is Removable, in the order the
+        /// Filters DriveInfo.GetDrives down to drives whose type is Removable (or mounted under /media), in the order the
         /// system lists them. Returns an empty array when none is attached.
         /// </summary>
-        public DriveInfo[] GetRemovableDrives()
+        public static DriveInfo[] GetRemovableDrives()
         {
             List<DriveInfo> result = new List<DriveInfo>();
 
             DriveInfo[] drives = DriveInfo.GetDrives();
             foreach (DriveInfo drive in drives)
             {
-                if (drive.DriveType == DriveType.Removable)
+                // Linux の Mono はカードも固定ドライブとするので、/media と /run/media に差されたものもリムーバブルとする
+                if (drive.DriveType == DriveType.Removable || drive.Name.StartsWith("/media/") || drive.Name.StartsWith("/run/media/"))
                 {
                     result.Add(drive);
                 }
