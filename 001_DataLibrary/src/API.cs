@@ -15,8 +15,13 @@ namespace DataLibrary
         public static uint SC_CLOSE = 0xF060;
         public static uint MF_BYCOMMAND = 0x00000000;
 
-        [DllImport("gdi32.dll", ExactSpelling = true, SetLastError = true)]
-        public static extern long BitBlt(IntPtr hObject, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hObjSource, int nXSrc, int nYSrc, int dwRop);
+        [DllImport("gdi32.dll", EntryPoint = "BitBlt", ExactSpelling = true, SetLastError = true)]
+        private static extern int BitBltNative(IntPtr hObject, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hObjSource, int nXSrc, int nYSrc, int dwRop);
+
+        public static long BitBlt(IntPtr hObject, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hObjSource, int nXSrc, int nYSrc, int dwRop)
+        {
+            return BitBltNative(hObject, nXDest, nYDest, nWidth, nHeight, hObjSource, nXSrc, nYSrc, dwRop);
+        }
 
 		[DllImport("shell32.dll")]
         public static extern uint SHFormatDrive(IntPtr hwnd, uint drive, uint fmtID, uint options);
