@@ -287,7 +287,7 @@ namespace DataLibrary
 		{
 			try
 			{
-				DriveInfo driveInfo = new DriveInfo(path.Substring(0, 1));
+				DriveInfo driveInfo = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(path)));
 				return driveInfo.AvailableFreeSpace;
 			}
 			catch
@@ -335,7 +335,7 @@ namespace DataLibrary
 			DirectoryInfo[] subDirs = root.GetDirectories();
 			foreach (DirectoryInfo subDir in subDirs)
 			{
-				FileInfo[] subFiles = subDir.GetFiles();
+				FileInfo[] subFiles = GetFiles(subDir);
 				foreach (FileInfo subFile in subFiles)
 				{
 					allFiles.Add(subFile);
