@@ -116,6 +116,7 @@ namespace DataLibrary.Pictures.Types
                 this.footerSoundList[initFrameNo + i.Key] = new CutVideoFooterInfo(i.Value);
                 this.footerSoundList[initFrameNo + i.Key].MovieTimeStamp += (uint)startTimeStamp;
             }
+            this.lastTime = videoInfo.GetCameraFrames(0, endFrameNo, true).Time;
             this.totalTimeSpan = initFrameNo + endFrameNo;
             this.totalMovieTimeSpan = startTimeStamp + duration;
         }
