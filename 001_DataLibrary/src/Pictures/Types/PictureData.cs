@@ -376,7 +376,7 @@ namespace DataLibrary.Pictures.Types {
 		}
 
 		public System.Drawing.Image GetImage(int frame, bool qvga, int camera) {
-			VideoFrame picture = video.GetCameraFrames(2, frame, true);
+			VideoFrame picture = video.GetCameraFrames(camera, frame, true);
 			if (picture != null) {
 				return this.LoadImage(picture, qvga, camera);
 			}
