@@ -64,6 +64,12 @@ namespace DataLibrary.Pictures.Types {
 			this.ID = other.ID;
 			this.TimeStamp = other.TimeStamp;
 			this.blockNo = other.blockNo;
+			this.gps2 = other.gps2;
+			this.PowerDown = other.PowerDown;
+			this.movieTimeStamp = other.movieTimeStamp;
+			this.posWest = other.posWest;
+			this.posSouth = other.posSouth;
+			this.frameSize = other.frameSize;
 		}
 
 		public UInt16 PosWest {
