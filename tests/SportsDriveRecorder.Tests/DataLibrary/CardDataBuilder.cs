@@ -118,6 +118,16 @@ namespace SportsDriveRecorder.Tests.DataLib
             return b;
         }
 
+        // One block of a 0401 event .DAT: a 32-byte block header, the frame record, then its payload.
+        public static byte[] EventBlock(byte[] record, byte[] payload)
+        {
+            var b = Concat(new byte[32], record, payload);
+            Put(b, 0, (uint)b.Length, 4);
+            Put(b, 8, (uint)payload.Length, 4);
+            Keyword.CopyTo(b, 28);
+            return b;
+        }
+
         public static byte[] Concat(params byte[][] parts) => parts.SelectMany(p => p).ToArray();
 
         private static uint Seconds(DateTime jst) => (uint)(jst - new DateTime(1970, 1, 1)).TotalSeconds;

@@ -112,5 +112,36 @@ namespace SportsDriveRecorder.Tests.DataLib
             Assert.Equal(new[] { 0, 200, 1000 }, frames.Keys.ToArray());
             Assert.Equal(new[] { 20, 30, 40 }, frames.Values.Select(f => f.Speed).ToArray());
         }
+
+        [Fact]
+        public void AMovieDatKeepsTheSecondCamerasFramesOutOfTheFirstCamerasTimeline()
+        {
+            string dat = Path.Combine(dir, "M2405010930000001.DAT");
+            byte[] second = At(1100, 30);
+            second[32] = 2;
+            File.WriteAllBytes(dat, MovieDat(Header(0x10, T0, 0),
+                MovieBlock((At(1000, 20), new byte[100]), (second, new byte[100]), (At(1200, 40), new byte[100]))));
+
+            var video = new PictureData(dat, RecType.MovieRec, null).Video;
+
+            Assert.Equal(new[] { 20, 40 }, video.GetCameraFrames(1).Values.Select(f => f.Speed).ToArray());
+            Assert.Equal(new[] { 30 }, video.GetCameraFrames(2).Values.Select(f => f.Speed).Distinct().ToArray());
+        }
+
+        [Fact]
+        public void AnEventDatGoesOnAfterADamagedBlockAtTheNextPicture()
+        {
+            // a picture starts with its SOI marker and the maker's identifier; the third block's data size is too short for one
+            byte[] picture = Concat(new byte[] { 0xFF, 0xD8 }, DataLibrary.CommonConst.IMAGE_DATA_IDENTIFIER, new byte[50]);
+            byte[] damaged = EventBlock(At(1200, 30), picture);
+            damaged[11] = 4;
+            string dat = Path.Combine(dir, "M240501093000-0001.DAT");
+            File.WriteAllBytes(dat, MovieDat(Header(0x10, T0, 0),
+                EventBlock(At(1000, 10), picture), EventBlock(At(1100, 20), picture), damaged, EventBlock(At(1300, 40), picture)));
+
+            var video = new PictureData(dat, RecType.EventRec, null).Video;
+
+            Assert.Equal(new[] { 20, 40 }, video.GetCameraFrames(0).Values.Select(f => f.Speed).Distinct().ToArray());
+        }
     }
 }

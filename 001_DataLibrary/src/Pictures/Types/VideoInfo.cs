@@ -261,7 +261,7 @@ namespace DataLibrary.Pictures.Types
                     frame.Time = this.playback.DetectTime;
                     this.soundFrames[number].Add(0, frame);
                 }
-                return this.soundFrames[0];
+                return this.soundFrames[number];
             }
             else
             {
@@ -1183,7 +1183,7 @@ namespace DataLibrary.Pictures.Types
             {
                 ArrayList arrayList = new ArrayList();
 
-                foreach (int index in info.cameraFrames[i].Keys)
+                foreach (int index in info.GetCameraFrames(i).Keys)
                 {
                     arrayList.Add(index);
                 }
@@ -1772,6 +1772,11 @@ namespace DataLibrary.Pictures.Types
                                 cameraAllArrayList.Add(frame);
                             }
                         }
+                        if (frame.ID == 0xAA)
+                        {
+                            frame.frameSize = dataSize;
+                            audioTotal += dataSize;
+                        }
                         blockInfo.frameList.Add(frame);
                     }
                 }
@@ -1782,24 +1787,24 @@ namespace DataLibrary.Pictures.Types
                     try
                     {
                         byte[] toolongbyte = new byte[fileSize - ridTempAddrs];
-                        br.BaseStream.Seek(ridTempAddrs + 96, SeekOrigin.Begin);
+                        br.BaseStream.Seek(ridTempAddrs + 112, SeekOrigin.Begin);
                         br.Read(toolongbyte, 0, toolongbyte.Length);
 
-                        for (uint tooindex = ridTempAddrs + 96; tooindex < fileSize; tooindex++)
+                        for (uint tooindex = 0; tooindex < toolongbyte.Length; tooindex++)
                         {
                             byte[] identCode = new byte[CommonConst.IMAGE_DATA_IDENTIFIER.Length];
                             Array.Copy(toolongbyte, tooindex, identCode, 0, identCode.Length);
                             if (DataUtility.ArrayEquals(identCode, CommonConst.IMAGE_DATA_IDENTIFIER))
                             {
-                                br.BaseStream.Seek(tooindex - 24, SeekOrigin.Begin);
-                                _addrs = tooindex - 24;
+                                br.BaseStream.Seek(ridTempAddrs + 112 + tooindex - 98, SeekOrigin.Begin);
+                                _addrs = ridTempAddrs + 112 + tooindex - 98;
                                 break;
                             }
                         }
                     }
                     catch
                     {
-                        index = (uint)fileSize;
+                        _addrs = (uint)fileSize;
                     }
                 }
 
@@ -1940,6 +1945,7 @@ namespace DataLibrary.Pictures.Types
             int longitude = 0;
             int latitude = 0;
             ArrayList videoArrayList1 = new ArrayList();
+            ArrayList videoArrayList2 = new ArrayList();
             ArrayList soundArrayList = new ArrayList();
             ArrayList cameraAllArrayList = new ArrayList();
 
@@ -2122,6 +2128,7 @@ namespace DataLibrary.Pictures.Types
                     uint blockAudioTotal = 0;
                     uint blockGpsTotal = 0;
                     ArrayList cameraArray = new ArrayList();
+                    ArrayList cameraArray2 = new ArrayList();
                     ArrayList cameraArray3 = new ArrayList();
                     uint blockFirstTime = 0;
                     uint blockLastTime = 0;
@@ -2303,7 +2310,7 @@ namespace DataLibrary.Pictures.Types
                                 }
                                 else
                                 {
-                                    cameraArray.Add(videoAddrsChuckInfo);
+                                    cameraArray2.Add(videoAddrsChuckInfo);
                                 }
                                 cameraArray3.Add(videoAddrsChuckInfo);
                             }
@@ -2340,6 +2347,10 @@ namespace DataLibrary.Pictures.Types
                             foreach (VideoFrame cameraFrame in cameraArray)
                             {
                                 videoArrayList1.Add(cameraFrame);
+                            }
+                            foreach (VideoFrame cameraFrame in cameraArray2)
+                            {
+                                videoArrayList2.Add(cameraFrame);
                             }
                             foreach (VideoFrame cameraFrame in cameraArray3)
                             {
@@ -2431,6 +2442,11 @@ namespace DataLibrary.Pictures.Types
             cameraAllArrayList.Sort(sort);
 
             instance.cameraFrames[1] = instance.cameraSortConvert(videoArrayList1, firstTime, speedPerSec);
+            if (videoArrayList2.Count != 0)
+            {
+                videoArrayList2.Sort(sort);
+                instance.cameraFrames.Add(2, instance.cameraSortConvert(videoArrayList2, firstTime, speedPerSec));
+            }
             if (soundArrayList.Count != 0)
             {
                 instance.soundFrames.Add(0, instance.cameraSortConvert(soundArrayList, firstTime, 92.9M));
@@ -2573,6 +2589,14 @@ namespace DataLibrary.Pictures.Types
                         VideoFrame videoFrame = CutVideoUtility.CutVideoFooterInfoToVideoFrame(
                             entryFooter.Value, ref lastLongitude, ref lastLatitude,
                             ref firstTimestamp, ref lastTimestamp, ref tmpInstanceFrame);
+
+                        if (videoFrame.ID == 0xAA)
+                        {
+                            if (!soundDic.ContainsKey(entryFooter.Key))
+                            {
+                                soundDic.Add(entryFooter.Key, videoFrame);
+                            }
+                        }
 
                         if (videoFrame.ID == 0x55)
                         {
@@ -4142,17 +4166,17 @@ namespace DataLibrary.Pictures.Types
                     try
                     {
                         byte[] toolongbyte = new byte[fileSize - ridTempAddrs];
-                        br.BaseStream.Seek(ridTempAddrs + 96, SeekOrigin.Begin);
+                        br.BaseStream.Seek(ridTempAddrs + 112, SeekOrigin.Begin);
                         br.Read(toolongbyte, 0, toolongbyte.Length);
 
-                        for (uint tooindex = ridTempAddrs + 96; tooindex < fileSize; tooindex++)
+                        for (uint tooindex = 0; tooindex < toolongbyte.Length; tooindex++)
                         {
                             byte[] identCode = new byte[CommonConst.IMAGE_DATA_IDENTIFIER.Length];
                             Array.Copy(toolongbyte, tooindex, identCode, 0, identCode.Length);
                             if (DataUtility.ArrayEquals(identCode, CommonConst.IMAGE_DATA_IDENTIFIER))
                             {
-                                br.BaseStream.Seek(tooindex - 24, SeekOrigin.Begin);
-                                _addrs = tooindex - 24;
+                                br.BaseStream.Seek(ridTempAddrs + 112 + tooindex - 98, SeekOrigin.Begin);
+                                _addrs = ridTempAddrs + 112 + tooindex - 98;
                                 break;
                             }
                         }
