@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using DataLibrary.Pictures.Types;
@@ -14,6 +15,35 @@ namespace DataLibrary.Util
     {
         private CutVideoUtility()
         {
+        }
+
+        /// <summary>
+        /// カットムービー基本情報の復元で扱う型のみを許可するバインダー
+        /// </summary>
+        private sealed class KihonInfoBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !IsAllowed(type))
+                {
+                    throw new SerializationException("許可されていない型です: " + typeName);
+                }
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray) return IsAllowed(type.GetElementType());
+                // SortedDictionary は内部の TreeSet・KeyValuePair・比較子ごと直列化される
+                if (type.IsGenericType && type.Namespace == "System.Collections.Generic")
+                {
+                    return Array.TrueForAll(type.GetGenericArguments(), IsAllowed);
+                }
+                return type.Assembly == typeof(CutVideoKihonInfo).Assembly || type.IsPrimitive || type.IsEnum
+                    || type == typeof(string) || type == typeof(DateTime) || type == typeof(decimal)
+                    || type == typeof(TimeSpan) || type == typeof(Guid);
+            }
         }
 
         /// <summary>
@@ -45,6 +75,7 @@ namespace DataLibrary.Util
         {
             object result = null;
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new KihonInfoBinder();
             using (var ms = new MemoryStream(byteArray))
             {
                 result = bf.Deserialize(ms) as object;
