@@ -244,7 +244,7 @@ namespace DataLibrary.Util
         /// <returns>true=on false=off</returns>
         public static bool isBitOn(byte b, DataUtility.BitField bit)
         {
-            return (b == (byte)bit);
+            return ((b & (byte)bit) != 0);
         }
 
 
@@ -256,7 +256,7 @@ namespace DataLibrary.Util
         /// <returns>true=On false=Off</returns>
         public static bool checkStateBit(byte b, DataUtility.StateFiled bit)
         {
-            return (b == (byte)bit);
+            return ((b & (byte)bit) != 0);
         }
 
         /// <summary>
@@ -267,7 +267,7 @@ namespace DataLibrary.Util
         /// <returns>true=On false=Off</returns>
         public static bool checkSwBit(byte b, DataUtility.SwFiled bit)
         {
-            return (b == (byte)bit);
+            return ((b & (byte)bit) != 0);
         }
 
         #region enum
@@ -781,7 +781,7 @@ namespace DataLibrary.Util
                 double second = double.Parse(value.ToString()) / 1000;
 
                 // 四捨五入に対応
-                if (Decimal.Round((decimal)second, 3) >= 60)
+                if (Decimal.Round((decimal)second, 1, MidpointRounding.AwayFromZero) >= 60)
                 {
                     minute++;
                     second = 0;
@@ -1367,6 +1367,7 @@ namespace DataLibrary.Util
             {
                 // 全角半角混在ではbyte数-1の値が抽出開始位置とは限らないため半角と全角両方数えなおす
                 int c = 0;
+                start = value.Length;
                 for (int i = 0; i < value.Length; i++)
                 {
                     c = c + en.GetByteCount(value.Substring(i, 1));
@@ -1646,10 +1647,13 @@ namespace DataLibrary.Util
         {
             Bitmap bmp = new Bitmap(480, 360);
 
-            Graphics graph = Graphics.FromImage(bmp);
-            graph.Clear(Color.Gray);
-            graph.DrawString(" 画像データを \n取得していません",
-                new Font("MS UI Gothic", 40,FontStyle.Regular), Brushes.Black, 70f, 140f);
+            using (Graphics graph = Graphics.FromImage(bmp))
+            using (Font font = new Font("MS UI Gothic", 40,FontStyle.Regular))
+            {
+                graph.Clear(Color.Gray);
+                graph.DrawString(" 画像データを \n取得していません",
+                    font, Brushes.Black, 70f, 140f);
+            }
 
             return bmp;
         }
