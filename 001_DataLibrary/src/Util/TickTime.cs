@@ -14,6 +14,8 @@ namespace DataLibrary.Util
 
         private int stop;
 
+        private bool stopped;
+
         public TickTime(string name)
         {
             this.name = name;
@@ -28,10 +30,10 @@ namespace DataLibrary.Util
         {
             get
             {
-                // stop starts at 0, so before any Stop call stop is less than start and the live
+                // Before any Stop call the live
                 // count is used. For example, with start at 1000 and no Stop, the result is
                 // TickCount - 1000.
-                if (stop >= start)
+                if (stopped && stop >= start)
                 {
                     return stop - start;
                 }
@@ -44,11 +46,13 @@ namespace DataLibrary.Util
         public void Start()
         {
             start = Environment.TickCount;
+            stopped = false;
         }
 
         public void Stop()
         {
             stop = Environment.TickCount;
+            stopped = true;
         }
 
         public override string ToString()
