@@ -194,7 +194,7 @@ namespace SportsDriveRecorder.Controls {
         [Browsable(true)]
         [Category("QTENカスタム")]
         [Description("円の直径を示します。")]
-        [DefaultValue(typeof(Point), "100, 100")]
+        [DefaultValue(typeof(Size), "130, 130")]
         public Size CircleSize {
             get { return this.circleSize; }
             set {
@@ -319,6 +319,7 @@ namespace SportsDriveRecorder.Controls {
                 // each axis with Stop status, so every segment takes the first colour. Positive y
                 // plots upward because GetLocation subtracts it from the centre.
                 if (this.DesignMode) {
+                    this.imageLine?.Dispose();
                     this.imageLine = new Bitmap(this.Width, this.Height);
                     this.playStatus = PlayStatus.Stop;
                     Dictionary<int, PointF> pts = new Dictionary<int, PointF>();
@@ -732,9 +733,15 @@ namespace SportsDriveRecorder.Controls {
         /// <summary>Clean up any resources being used.</summary>
         protected override void Dispose(bool disposing) {
             // components stays null here because this class's InitializeComponent never creates
-            // it, so only the base disposal runs.
+            // it, so only the layer bitmaps and the base disposal are released.
             if (disposing && (components != null)) {
                 components.Dispose();
+            }
+            if (disposing) {
+                this.image?.Dispose();
+                this.imageLine?.Dispose();
+                this.imageMarker?.Dispose();
+                this.imageChart?.Dispose();
             }
             base.Dispose(disposing);
         }
