@@ -42,7 +42,7 @@ namespace SportsDriveRecorder.Controls
         public string Text
         {
             get { return text; }
-            set { text = value; }
+            set { text = value; this.Invalidate(); }
         }
 
         private string text = string.Empty;
@@ -51,7 +51,7 @@ namespace SportsDriveRecorder.Controls
         /// コントロールの境界線色を取得または設定します。
         /// </summary>
         [Browsable(true), Category("QTENカスタム")]
-        [DefaultValue(typeof(System.Drawing.Color), "Black")]
+        [DefaultValue(typeof(System.Drawing.Color), "Control")]
         [Description("コントロールの境界線色を取得または設定します。")]
         public System.Drawing.Color BorderColor
         {
@@ -142,10 +142,12 @@ namespace SportsDriveRecorder.Controls
             // テキスト表示
             if (!string.IsNullOrEmpty(text))
             {
-                StringFormat sf = new StringFormat();
-                sf.Alignment = StringAlignment.Center;
-                sf.LineAlignment = StringAlignment.Center;
-                e.Graphics.DrawString(text, FontUtil.GetFontEurostileBoldItalic(50), Brushes.White, this.ClientRectangle, sf);
+                using (StringFormat sf = new StringFormat())
+                {
+                    sf.Alignment = StringAlignment.Center;
+                    sf.LineAlignment = StringAlignment.Center;
+                    e.Graphics.DrawString(text, FontUtil.GetFontEurostileBoldItalic(50), Brushes.White, this.ClientRectangle, sf);
+                }
             }
 
             // 枠描画
