@@ -134,8 +134,8 @@ namespace SportsDriveRecorder.Controls
             }
 
             /// <summary>
-            /// Minimum is the lower clamp for arrow, page and drag moves. The thumb offset,
-            /// however, is Value divided by Maximum minus Minimum minus LargeChange.
+            /// Minimum is the lower clamp for arrow, page and drag moves. The thumb offset is
+            /// Value minus Minimum, divided by Maximum minus Minimum minus LargeChange.
             /// </summary>
             [EditorBrowsable(EditorBrowsableState.Always)]
             [BrowsableAttribute(true)]
@@ -466,8 +466,8 @@ namespace SportsDriveRecorder.Controls
                     // スクロールキーのまたはサムエリア(一連の矢印みたいなもの)
                     Int32 thumbHalf = moRctThumb.Height / 2;
                     // Example for a thumb at Y 40 with height 56. thumbHalf is 28, so the top span
-                    // covers 40 to 96. The bottom span is drawn from 68 to 124, over the top
-                    // span's lower half and 28 pixels past the thumb bottom.
+                    // covers 40 to 96. The bottom span is drawn from 68 to 96, over the top
+                    // span's lower half.
                     if (thumbHalf > 0)
                     {
                         Int32 thumbY = moRctThumb.Y;
@@ -478,7 +478,7 @@ namespace SportsDriveRecorder.Controls
                         thumbY += thumbHalf;
                         graphics.DrawImage(
                             this.ThumbBottomSpanImage, moRctThumb.X,
-                            thumbY, moRctThumb.Width, thumbHalf * 2);
+                            thumbY, moRctThumb.Width, moRctThumb.Height - thumbHalf);
                     }
 
                     // Centres the grip on the thumb; with thumb Y 40, height 56 and a 10-pixel
@@ -696,7 +696,7 @@ namespace SportsDriveRecorder.Controls
             /// <summary>
             /// Thumb height is the LargeChange/Maximum share of the track, raised to
             /// MIN_THUMB_HEIGHT and capped at the track height. Its top moves along the free travel
-            /// by Value divided by Maximum minus Minimum minus LargeChange. With 10, 100 and 0 and
+            /// by Value minus Minimum divided by Maximum minus Minimum minus LargeChange. With 10, 100 and 0 and
             /// a 300-pixel track at Y 17, 30 becomes 56, travel is 244, and Value 45 puts the top
             /// at 17 + 0.5 × 244 = 139.
             /// </summary>
@@ -712,7 +712,7 @@ namespace SportsDriveRecorder.Controls
                 Single moveRate = 0.0f;
                 // A zero span leaves the thumb at the track top instead of dividing by zero.
                 if (totalScrollValue != 0)
-                    moveRate = (float)this.moValue / (float)totalScrollValue;
+                    moveRate = (float)(this.moValue - this.Minimum) / (float)totalScrollValue;
 
                 Single thumbY = rctTrack.Y + (moveRate * totalMoveDistance);
 
@@ -721,15 +721,16 @@ namespace SportsDriveRecorder.Controls
 
             /// <summary>
             /// The new thumb top is its top at mouse down plus the cursor's vertical travel. Its
-            /// share of the free travel, scaled by Maximum minus LargeChange, becomes Value,
-            /// truncated and clamped. With a 300-pixel track, 56-pixel thumb, top 17 and the cursor
-            /// moved from 40 to 162, 139 / 244 × 90 ≈ 51.3 gives Value 51.
+            /// offset from the track top as a share of the free travel, scaled by Maximum minus
+            /// Minimum minus LargeChange and added to Minimum, becomes Value, truncated and
+            /// clamped. With a 300-pixel track, 56-pixel thumb, top 17 and the cursor moved from
+            /// 40 to 162, (139 − 17) / 244 × 90 = 45 gives Value 45.
             /// </summary>
             private void UpdateMovePointToValue(Int32 newY, Int32 oldY, Int32 oldThumbY)
             {
-                Single newCursorY = oldThumbY + (newY - oldY);
+                Single newCursorY = oldThumbY + (newY - oldY) - this.moRctTrack.Y;
                 Int32 totalMoveDistance = (this.moRctTrack.Height - this.moRctThumb.Height);
-                Single newValue = (newCursorY / totalMoveDistance) * (this.Maximum - this.LargeChange);
+                Single newValue = (newCursorY / totalMoveDistance) * (this.Maximum - this.Minimum - this.LargeChange) + this.Minimum;
 
                 this.Value = Math.Min(Math.Max((Int32)newValue, this.Minimum), this.Maximum - this.LargeChange);
             }

@@ -102,5 +102,27 @@ namespace SportsDriveRecorder.Tests.Controls
             Assert.Equal(150, bar.Value);
             Assert.Equal(2, clicks);
         }
+
+        [Fact]
+        public void CustomScrollbar_DraggingTheThumbMovesValueByTheShareOfItsTravel()
+        {
+            // The track starts below the up arrow and is 256 px: the 56-px thumb travels 200 px.
+            var bar = new SportsDriveRecorder.Controls.CustomScrollbar();
+            int top = bar.UpArrowImage.Height, x = bar.Width / 2;
+            Show(bar, bar.Width, top + 256 + bar.DownArrowImage.Height);
+            foreach (int min in new[] { 0, 50 })
+            {
+                bar.Minimum = min;
+                bar.Maximum = min + 100;
+                bar.Value = min;
+                Cursor.Position = bar.PointToScreen(new Point(x, top + 10));
+                Mouse.Down(bar, x, top + 10);
+                Mouse.Move(bar, x, top + 10);
+                Assert.Equal(min, bar.Value);
+                Mouse.Move(bar, x, top + 110);
+                Assert.Equal(min + 45, bar.Value);
+                Mouse.Up(bar, x, top + 110);
+            }
+        }
     }
 }
