@@ -419,12 +419,16 @@ namespace SportsDriveRecorder.Controls
 							// and the selection colour at the edge; the cell's corners outside the
 							// ellipse are not filled by this call. With cellGradation Empty, both
 							// colours are SelectionBackColor and the ellipse is solid.
-							GraphicsPath gp = new GraphicsPath();
-							gp.AddEllipse(e.CellBounds);
-							PathGradientBrush pgb = new PathGradientBrush(gp);
-							pgb.SurroundColors = new Color[] { color };
-							pgb.CenterColor = color2;
-							e.Graphics.FillEllipse(pgb, e.CellBounds);
+							using (GraphicsPath gp = new GraphicsPath())
+							{
+								gp.AddEllipse(e.CellBounds);
+								using (PathGradientBrush pgb = new PathGradientBrush(gp))
+								{
+									pgb.SurroundColors = new Color[] { color };
+									pgb.CenterColor = color2;
+									e.Graphics.FillEllipse(pgb, e.CellBounds);
+								}
+							}
 						}
 					}
 					else
@@ -471,7 +475,7 @@ namespace SportsDriveRecorder.Controls
 					Image imageCell = null;
 					// This branch is reached when the column or row index is negative, i.e. header
 					// cells, and it draws the column's ImageHeader if there is one.
-					if (this.Columns[e.ColumnIndex] as IDataGridViewColumn != null)
+					if (e.ColumnIndex >= 0 && this.Columns[e.ColumnIndex] as IDataGridViewColumn != null)
 					{
 						imageCell = ((IDataGridViewColumn)this.Columns[e.ColumnIndex]).ImageHeader;
 					}
