@@ -157,7 +157,7 @@ namespace SportsDriveRecorder.Controls
         public int ThumbLocationY
         {
             get { return thumbLocationY; }
-            set { thumbLocationY = value; }
+            set { thumbLocationY = value; UpdateSlide(); }
         }
         #endregion
 
@@ -191,7 +191,7 @@ namespace SportsDriveRecorder.Controls
         public Image ThumbImage
         {
             get { return orgImgThumb; }
-            set { orgImgThumb = value; }
+            set { orgImgThumb = value; UpdateTrackbar(true); }
         }
         #endregion
 
@@ -209,7 +209,7 @@ namespace SportsDriveRecorder.Controls
             set 
             {
                 orgImgSlide = value;
-                UpdateSlide();
+                UpdateTrackbar(true);
             }
         }
         #endregion
@@ -228,7 +228,7 @@ namespace SportsDriveRecorder.Controls
             set 
             {
                 orgImgSlidePast = value;
-                UpdateSlide();
+                UpdateTrackbar(true);
             }
         }
         #endregion
@@ -247,7 +247,7 @@ namespace SportsDriveRecorder.Controls
             set 
             {
                 orgImgSlidePastInactive = value;
-                UpdateSlide();
+                UpdateTrackbar(true);
             }
         }
         #endregion
@@ -1007,6 +1007,10 @@ namespace SportsDriveRecorder.Controls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                UpdateTrackbar(true);
             }
             base.Dispose(disposing);
         }
