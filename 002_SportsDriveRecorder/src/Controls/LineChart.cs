@@ -735,9 +735,11 @@ namespace SportsDriveRecorder.Controls
 
                         // Y軸ラベル
                         axisg.DrawString(LEGEND_G, this.fontG, brPlot, 2, this.chart.Y + ((this.chart.Height - xyaxis_g.Height) / 2));
-                        StringFormat sf = new StringFormat();
-                        sf.FormatFlags = StringFormatFlags.DirectionVertical;
-                        axisg.DrawString(LEGEND_KMH, fontSpeed, brPlotV, 2 + this.chart.X + this.chart.Width + maxtf.Width, this.chart.Y + ((this.chart.Height - xyaxis_V.Width) / 2), sf);
+                        using (StringFormat sf = new StringFormat())
+                        {
+                            sf.FormatFlags = StringFormatFlags.DirectionVertical;
+                            axisg.DrawString(LEGEND_KMH, fontSpeed, brPlotV, 2 + this.chart.X + this.chart.Width + maxtf.Width, this.chart.Y + ((this.chart.Height - xyaxis_V.Width) / 2), sf);
+                        }
 
                         // X軸ラベル
                         axisg.DrawString(unit, this.fontTime, brFore, (this.chart.X + this.chart.Width + 10) + 2, chart.Y + chart.Height + 10);
