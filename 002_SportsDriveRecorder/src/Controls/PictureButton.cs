@@ -147,7 +147,9 @@ namespace SportsDriveRecorder.Controls
             // フォームの取得
             if (!this.DesignMode && form == null) {
                 form = this.FindForm();
-                form.Deactivate += new EventHandler(form_Deactivate);
+                if (form != null) {
+                    form.Deactivate += new EventHandler(form_Deactivate);
+                }
             }
         }
 
@@ -191,6 +193,12 @@ namespace SportsDriveRecorder.Controls
         protected override void OnClick(EventArgs e) {
             if (!Enabled || (mouseButton != MouseButtons.None && mouseButton != MouseButtons.Left)) {
                 return;
+            }
+            if (DialogResult != DialogResult.None) {
+                Form parentForm = this.FindForm();
+                if (parentForm != null) {
+                    parentForm.DialogResult = DialogResult;
+                }
             }
             base.OnClick(e);
         }
@@ -301,6 +309,7 @@ namespace SportsDriveRecorder.Controls
                     e.Handled = true;
                 }
             }
+            base.OnKeyDown(e);
         }
 
         /// <summary>
@@ -329,6 +338,7 @@ namespace SportsDriveRecorder.Controls
                 e.Handled = true;
                 OnClick(EventArgs.Empty);
             }
+            base.OnKeyPress(e);
         }
 
         /// <summary>
@@ -475,6 +485,10 @@ namespace SportsDriveRecorder.Controls
 		/// リソース:に使用されているすべてのリソースをクリーンアップします。
 		/// </summary>
 		protected override void Dispose( bool disposing ) {
+			if( disposing && (form != null) ) {
+				form.Deactivate -= new EventHandler(form_Deactivate);
+				form = null;
+			}
 			if( disposing && (components != null) ) {
 				components.Dispose();
 			}
