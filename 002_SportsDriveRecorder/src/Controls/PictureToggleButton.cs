@@ -252,9 +252,11 @@ namespace SportsDriveRecorder.Controls
                     if (e.Modifiers == Keys.None) {
                         e.Handled = true;
                         base.OnKeyDown(e);	// on the Return, Enter down key
+                        return;
                     }
                 }
             }
+            base.OnKeyDown(e);
         }
 
         /// <summary>
@@ -266,6 +268,7 @@ namespace SportsDriveRecorder.Controls
                 e.Handled = true;
                 OnClick(EventArgs.Empty);
             }
+            base.OnKeyPress(e);
         }
 
         /// <summary>
