@@ -326,7 +326,10 @@ namespace SportsDriveRecorder.Controls
 
         protected override void Dispose(bool disposing)
         {
-            ClearContents(true);
+            if (disposing)
+            {
+                ClearContents(true);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -438,6 +441,7 @@ namespace SportsDriveRecorder.Controls
                 new Rectangle(0, 0, this.Width, this.Height),
                 sf
             );
+            sf.Dispose();
         }
 
         private void PlayMovieControl_Resize(object sender, EventArgs e)
@@ -951,6 +955,11 @@ namespace SportsDriveRecorder.Controls
 
             if (isRec)
             {
+                if (controlSize.Width == 0
+                    || controlSize.Height == 0)
+                {
+                    return;
+                }
                 using (Bitmap bitmap = new Bitmap(controlSize.Width, controlSize.Height))
                 using (Graphics g = Graphics.FromImage(bitmap))
                 using (Brush fgBrush = new SolidBrush(Color.Red))
