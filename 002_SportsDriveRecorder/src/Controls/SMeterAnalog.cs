@@ -271,8 +271,9 @@ namespace SportsDriveRecorder.Controls
         /// <param name="flagAnimation">True=アニメーションを有効, False=アニメーションを無効。</param>
         public void SetContents(VideoFrame frame, bool flagAnimation)
         {
+            bool wasGpsOn = isGpsOn;
             isGpsOn = frame.GPS;
-            if (!frame.GPS)
+            if (!frame.GPS || !wasGpsOn)
             {
                 this.Invalidate();
             }
@@ -307,8 +308,17 @@ namespace SportsDriveRecorder.Controls
 
         private void UpdateImgeHand()
         {
-            if (this.imgOrgHand == null || this.posHandCenter.X <= 0 || this.posMeterCenter.X <= 0)
+            if (this.imgOrgHand == null || this.posHandCenter.X <= 0 || this.posHandCenter.Y == 0 || this.posMeterCenter.X <= 0)
             {
+                if (imgHand != null)
+                {
+                    imgHand.Dispose();
+                }
+                if (imgHandGpsOff != null)
+                {
+                    imgHandGpsOff.Dispose();
+                    imgHandGpsOff = null;
+                }
                 imgHand = null;
                 return;
             }
@@ -355,6 +365,10 @@ namespace SportsDriveRecorder.Controls
         {
             if (this.imgHand == null)
             {
+                if (this.imgMeter != null)
+                {
+                    g.DrawImage(this.imgMeter, 0, 0, this.Width, this.Height);
+                }
                 return;
             }
             Bitmap imgHandExtra;
@@ -402,11 +416,32 @@ namespace SportsDriveRecorder.Controls
             return dest;
         }
 
+        protected override void OnResize(EventArgs eventargs)
+        {
+            if (this.Width > 0 && this.Height > 0)
+            {
+                UpdateImgeHand();
+            }
+            this.Invalidate();
+            base.OnResize(eventargs);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                if (imgHand != null)
+                {
+                    imgHand.Dispose();
+                }
+                if (imgHandGpsOff != null)
+                {
+                    imgHandGpsOff.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
