@@ -79,6 +79,7 @@ namespace SportsDriveRecorder.Controls
             this.SetStyle(ControlStyles.DoubleBuffer, true);		//ダブルバッファ描画を有効にする
             this.SetStyle(ControlStyles.UserPaint, true);		    //OnPaintでの描画をする
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);//WM_ERASEBKGND無視
+            this.SetStyle(ControlStyles.ResizeRedraw, true);
         }
 
         /// <summary>
@@ -88,9 +89,13 @@ namespace SportsDriveRecorder.Controls
         {
             if (this.Width > 0 && this.Height > 0)
             {
-                //初回だけ処理：メーターpanelサイズ分のビットマップを生成
-                if (image == null)
+                //初回とサイズ変更時に処理：メーターpanelサイズ分のビットマップを生成
+                if (image == null || image.Size != this.Size)
                 {
+                    if (image != null)
+                    {
+                        image.Dispose();
+                    }
                     image = new Bitmap(this.Width, this.Height);
                     using (Graphics gs = Graphics.FromImage(image))
                     {
@@ -138,7 +143,11 @@ namespace SportsDriveRecorder.Controls
         {
             if (frame.GPS)
             {
-                isGpsOn = true;
+                if (!isGpsOn)
+                {
+                    isGpsOn = true;
+                    UpdateGraphic();
+                }
             }
             else
             {

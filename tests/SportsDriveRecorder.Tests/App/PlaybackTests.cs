@@ -327,6 +327,36 @@ namespace SportsDriveRecorder.Tests.App
         }
 
         [Fact]
+        public void DigitalMetersShowTheSpeedAgainWhenGpsReturnsAtTheSameSpeed()
+        {
+            Run(() =>
+            {
+                var kmh = new SMeterDigital();
+                var mph = new SMeterMPHDigital();
+                foreach (var (meter, set) in new (Control, Action<VideoFrame, bool>)[] { (kmh, kmh.SetContents), (mph, mph.SetContents) })
+                {
+                    meter.Size = new Size(120, 40);
+                    set(new VideoFrame { Speed = 0, GPS = true }, false);
+                    using (var zero = new Bitmap(120, 40))
+                    using (var shown = new Bitmap(120, 40))
+                    {
+                        meter.DrawToBitmap(zero, new Rectangle(0, 0, 120, 40));
+                        Func<bool> showsZero = () =>
+                        {
+                            meter.DrawToBitmap(shown, new Rectangle(0, 0, 120, 40));
+                            return Enumerable.Range(0, 120 * 40).All(i => zero.GetPixel(i % 120, i / 120) == shown.GetPixel(i % 120, i / 120));
+                        };
+                        set(new VideoFrame { Speed = 0, GPS = false }, false);
+                        Assert.False(showsZero());
+                        set(new VideoFrame { Speed = 0, GPS = true }, true);
+                        Assert.True(showsZero(), meter.GetType().Name + " still shows the hyphen");
+                    }
+                    meter.Dispose();
+                }
+            });
+        }
+
+        [Fact]
         public void TheLineChartMarksTheGEventOnlyWhileAnEventPlays()
         {
             Run(() =>
