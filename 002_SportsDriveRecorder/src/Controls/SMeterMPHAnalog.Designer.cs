@@ -17,6 +17,17 @@ namespace SportsDriveRecorder.Controls
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                if (imgHand != null)
+                {
+                    imgHand.Dispose();
+                }
+                if (imgHandGpsOff != null)
+                {
+                    imgHandGpsOff.Dispose();
+                }
+            }
             base.Dispose(disposing);
         }
 

@@ -262,6 +262,16 @@ namespace SportsDriveRecorder.Controls
             base.OnPaint(e);
         }
 
+        protected override void OnResize(EventArgs eventargs)
+        {
+            if (Width > 0 && Height > 0)
+            {
+                UpdateImgeHand();
+            }
+            Invalidate();
+            base.OnResize(eventargs);
+        }
+
         private void timer_Tick(object sender, EventArgs e)
         {
             // Counts nominal interval time rather than measured time, so a late tick still counts
@@ -296,7 +306,11 @@ namespace SportsDriveRecorder.Controls
         {
             if (frame.GPS)
             {
-                isGpsOn = true;
+                if (!isGpsOn)
+                {
+                    isGpsOn = true;
+                    Invalidate();
+                }
             }
             else
             {
@@ -341,10 +355,19 @@ namespace SportsDriveRecorder.Controls
             // 色々設定が足りないときは、便宜上日背景色扱いとします。
             if (imgOrgHand == null
              || posHandCenter.X <= 0
+             || posHandCenter.Y == 0
              || posMeterCenter.X <= 0)
             {
-                // With no needle bitmap, DrawHand returns at once, so neither the needle nor the
-                // meter image is drawn.
+                // With no needle bitmap, DrawHand draws only the meter image.
+                if (imgHand != null)
+                {
+                    imgHand.Dispose();
+                }
+                if (imgHandGpsOff != null)
+                {
+                    imgHandGpsOff.Dispose();
+                    imgHandGpsOff = null;
+                }
                 imgHand = null;
                 return;
             }
@@ -415,7 +438,13 @@ namespace SportsDriveRecorder.Controls
         private void DrawHand(Graphics g)
         {
             if (imgHand == null)
+            {
+                if (imgMeter != null)
+                {
+                    g.DrawImage(imgMeter, 0, 0, Width, Height);
+                }
                 return;
+            }
 
             Bitmap wkHand;
             if (!isGpsOn && imgHandGpsOff != null)
