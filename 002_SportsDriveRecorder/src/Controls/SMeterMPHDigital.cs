@@ -4,7 +4,7 @@
  * once or starts the timer, whose ticks step dispSpeed toward realSpeed over Duration
  * milliseconds. Every change goes through UpdateGraphic, which drops the cached bitmap and
  * invalidates the panel. OnPaint then rebuilds that bitmap once with DrawSpeed and reuses it until
- * the next change. ClearContents stops any running step and returns to the hyphen display.
+ * the next change or resize. ClearContents stops any running step and returns to the hyphen display.
  */
 using DataLibrary.Pictures.Types;
 using SportsDriveRecorder.Properties;
@@ -100,6 +100,7 @@ namespace SportsDriveRecorder.Controls {
             this.SetStyle(ControlStyles.DoubleBuffer, true);
             this.SetStyle(ControlStyles.UserPaint, true);
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
+            this.SetStyle(ControlStyles.ResizeRedraw, true);
         }
 
         /// <summary>
@@ -109,9 +110,12 @@ namespace SportsDriveRecorder.Controls {
         protected override void OnPaint(PaintEventArgs e) {
             // A Bitmap cannot have a zero size, so nothing is drawn until the panel has an area.
             if (this.Width > 0 && this.Height > 0) {
-                // The cache is null only on first paint or after UpdateGraphic, so DrawSpeed runs
-                // once per change rather than on every repaint.
-                if (this.image == null) {
+                // The cache is rebuilt on first paint, after UpdateGraphic or after a resize, so
+                // DrawSpeed runs once per change rather than on every repaint.
+                if (this.image == null || this.image.Size != this.Size) {
+                    if (this.image != null) {
+                        this.image.Dispose();
+                    }
                     this.image = new Bitmap(this.Width, this.Height);
                     using (Graphics g = Graphics.FromImage(this.image)) {
                         DrawSpeed(g, this.Width);
@@ -146,10 +150,14 @@ namespace SportsDriveRecorder.Controls {
         /// <param name="flagAnimation">アニメーションを使用するか</param>
         public void SetContents(VideoFrame frame, bool flagAnimation) {
 
-            // Without GPS the hyphen is drawn whatever the speed, so a repaint is requested here.
+            // Without GPS the hyphen is drawn whatever the speed, so a repaint is requested here, as it
+            // is when GPS comes back.
             // The speed is still stored below, so the next GPS frame animates from it.
             if (frame.GPS) {
-                this.isGpsOn = true;
+                if (!this.isGpsOn) {
+                    this.isGpsOn = true;
+                    UpdateGraphic();
+                }
             } else {
                 this.isGpsOn = false;
                 UpdateGraphic();
