@@ -14,7 +14,7 @@ namespace SportsDriveRecorder.Controls
         #region "描画パラメータ"
         [Browsable(true)]
         [Category("QTENカスタム"), Description("選択中Tabのグラデーション開始色を示します。")]
-        [DefaultValue(true)]
+        [DefaultValue(typeof(Color), "ControlLight")]
         public Color TabHighlightFromGradation
         {
             get { return this.tabHighlightFromGradation; }
@@ -27,7 +27,7 @@ namespace SportsDriveRecorder.Controls
 
         [Browsable(true)]
         [Category("QTENカスタム"), Description("選択中Tabのグラデーション終了色を示します。")]
-        [DefaultValue(typeof(SystemColors), "ControlDark")]
+        [DefaultValue(typeof(Color), "ControlDark")]
         public Color TabHighlightToGradation
         {
             get { return this.tabHighlightToGradation; }
@@ -40,7 +40,7 @@ namespace SportsDriveRecorder.Controls
 
         [Browsable(true)]
         [Category("QTENカスタム"), Description("選択中Tabのテキスト色を示します。")]
-        [DefaultValue(typeof(SystemColors), "GrayText")]
+        [DefaultValue(typeof(Color), "GrayText")]
         public Color TabHighlightTextColor
         {
             get { return this.tabHighlightTextColor; }
@@ -53,7 +53,7 @@ namespace SportsDriveRecorder.Controls
 
         [Browsable(true)]
         [Category("QTENカスタム"), Description("未選択Tabのグラデーション開始色を示します。")]
-        [DefaultValue(typeof(SystemColors), "ControlDark")]
+        [DefaultValue(typeof(Color), "ControlDark")]
         public Color TabFromGradation
         {
             get { return this.tabFromGradation; }
@@ -66,7 +66,7 @@ namespace SportsDriveRecorder.Controls
 
         [Browsable(true)]
         [Category("QTENカスタム"), Description("未選択Tabのグラデーション終了色を示します。")]
-        [DefaultValue(typeof(SystemColors), "ControlDarkDark")]
+        [DefaultValue(typeof(Color), "ControlDarkDark")]
         public Color TabToGradation
         {
             get { return this.tabToGradation; }
@@ -79,7 +79,7 @@ namespace SportsDriveRecorder.Controls
 
         [Browsable(true)]
         [Category("QTENカスタム"), Description("未選択Tabのテキスト色を示します。")]
-        [DefaultValue(typeof(SystemColors), "HighlightText")]
+        [DefaultValue(typeof(Color), "HighlightText")]
         public Color TabTextColor
         {
             get { return this.tabTextColor; }
@@ -92,7 +92,7 @@ namespace SportsDriveRecorder.Controls
 
         [Browsable(true)]
         [Category("QTENカスタム"), Description("TabControlの枠色を示します。")]
-        [DefaultValue(typeof(SystemColors), "ControlDarkDark")]
+        [DefaultValue(typeof(Color), "ControlDarkDark")]
         public Color BorderColor
         {
             get { return this.borderColor; }
@@ -105,7 +105,7 @@ namespace SportsDriveRecorder.Controls
 
         [Browsable(true)]
         [Category("QTENカスタム"), Description("TabControlの外枠色を示します。")]
-        [DefaultValue(typeof(SystemColors), "ControlDarkDark")]
+        [DefaultValue(typeof(Color), "ControlDarkDark")]
         public Color OutBorderColor
         {
             get { return this.outBorderColor; }
@@ -193,7 +193,10 @@ namespace SportsDriveRecorder.Controls
                         }
                         else
                         {
-                            g.DrawImage(Properties.Resources.tab_click, outVisibleRect);
+                            using (Image img = Properties.Resources.tab_click)
+                            {
+                                g.DrawImage(img, outVisibleRect);
+                            }
                             using (SolidBrush sb = new SolidBrush(this.TabHighlightTextColor))
                             {
                                 g.DrawString(TabPages[i].Text, this.Font, sb, visibleRect, sf);
@@ -221,7 +224,10 @@ namespace SportsDriveRecorder.Controls
                         }
                         else
                         {
-                            g.DrawImage(Properties.Resources.tab, outVisibleRect);
+                            using (Image img = Properties.Resources.tab)
+                            {
+                                g.DrawImage(img, outVisibleRect);
+                            }
                             using (SolidBrush sb = new SolidBrush(this.TabTextColor))
                             {
                                 g.DrawString(TabPages[i].Text, this.Font, sb, visibleRect, sf);
@@ -229,6 +235,7 @@ namespace SportsDriveRecorder.Controls
                         }
                     }
                 }
+                sf.Dispose();
             }
             base.OnPaint(e);
         }
