@@ -183,7 +183,7 @@ namespace SportsDriveRecorder.Dialogs
             // dataGridViewTextBoxColumn1
             // 
             this.dataGridViewTextBoxColumn1.DataPropertyName = "Date";
-            dataGridViewCellStyle1.Format = "yyyy.MM.dd HH:mm.ss";
+            dataGridViewCellStyle1.Format = "yyyy.MM.dd HH:mm:ss";
             this.dataGridViewTextBoxColumn1.DefaultCellStyle = dataGridViewCellStyle1;
             resources.ApplyResources(this.dataGridViewTextBoxColumn1, "dataGridViewTextBoxColumn1");
             this.dataGridViewTextBoxColumn1.Name = "dataGridViewTextBoxColumn1";
