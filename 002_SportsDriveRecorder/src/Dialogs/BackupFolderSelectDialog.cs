@@ -128,6 +128,11 @@ namespace SportsDriveRecorder.Dialogs
             }
             else
             {
+                if (cmbFolders.SelectedValue == null)
+                {
+                    MessageBox.Show(this, Resources.MessageBoxSelectFolder, Resources.MessageBoxWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                    return;
+                }
                 if (frmMain != null)
                 {
                     // A false result keeps this dialog open; without a main form this check is
