@@ -479,6 +479,7 @@ namespace SportsDriveRecorder.Dialogs
             {
                 //DBへの接続を解除する
                 this.cardData.Dispose();
+                this.cardData = null;
             }
 
             if (System.IO.Directory.Exists(this.cleanupDirPath))
@@ -570,6 +571,13 @@ namespace SportsDriveRecorder.Dialogs
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+
+            if (disposing && this.cardData != null)
+            {
+                //DBへの接続を解除する
+                this.cardData.Dispose();
+                this.cardData = null;
             }
 
             base.Dispose(disposing);
