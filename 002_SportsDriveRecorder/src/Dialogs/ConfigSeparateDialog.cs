@@ -340,7 +340,8 @@ namespace SportsDriveRecorder.Dialogs
 		/// <param name="e"></param>
 		private void nmrDtlAngle_ValueChanged(object sender, EventArgs e)
 		{
-			this.trcDtlCrs.Value = decimal.ToInt32(this.nmrDtlCrs.Value * 100);
+			decimal maxMin = this.nmrDtlCrs.Minimum + this.nmrDtlCrs.Maximum;
+			this.trcDtlCrs.Value = decimal.ToInt32((maxMin - this.nmrDtlCrs.Value) * 100);
 		}
 
 		/// <summary>
