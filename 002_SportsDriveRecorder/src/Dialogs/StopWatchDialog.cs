@@ -304,7 +304,11 @@ namespace SportsDriveRecorder.Dialogs
 		public void Stop(int sumFrameTimeSpan)
 		{
 			if (this.status == StopWatchStatus.Start) {
-				this.btnStrStp.PerformClick();
+				this.Status = StopWatchStatus.Stop;
+				this.StopSumFrameTimeSpan = sumFrameTimeSpan;
+				DrawLapList();
+
+				this.OnChangeLapList(new EventArgs());
 			}
 		}
 

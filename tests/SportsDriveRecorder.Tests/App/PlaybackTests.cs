@@ -261,6 +261,27 @@ namespace SportsDriveRecorder.Tests.App
         }
 
         [Fact]
+        public void StoppingThePlayerStopsTheStopwatchAtThatMomentAlsoWhileItsWindowIsClosed()
+        {
+            Run(() =>
+            {
+                ResetSettings();
+                var form = OpenCard(out var player, false);
+                PlayTo(player, 200);
+                Click(form, "btnStopWatch");
+                var watch = Find<Dialogs.StopWatchDialog>(form, "stopWatchDialog");
+                Click(watch, "btnStrStp");
+                PlayTo(player, 700);
+                int at = player.Value;
+                watch.Hide(); // as closing it does
+                Click(player, "btnMovieStop");
+                Assert.Equal(Dialogs.StopWatchStatus.Stop, watch.Status);
+                Assert.Equal(at, watch.StopSumFrameTimeSpan);
+                Done(form);
+            });
+        }
+
+        [Fact]
         public void ZoomEnlargesThePictureAroundTheClickedPointAndASecondClickResetsIt()
         {
             Run(() =>
