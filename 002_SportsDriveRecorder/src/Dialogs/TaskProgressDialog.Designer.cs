@@ -94,6 +94,9 @@ private System.Windows.Forms.Label commentLabel;
         /// ダイアログ起動時に実行されます。
         /// </summary>
         private void TaskProgressDialog_Shown(object sender, EventArgs e) {
+            sw.Start();
+            timElapsed.Start();
+            timComment.Start();
 			this.bgWorker.RunWorkerAsync(this.workerArgument);
 		}
         #endregion
@@ -115,16 +118,7 @@ private System.Windows.Forms.Label commentLabel;
 		private void bgWorker_DoWork(object sender, DoWorkEventArgs e) {
 			// 外部からの挿入箇所
 			if(this.DoWork != null) {
-                try {
-                    sw.Start();
-                    timElapsed.Start();
-                    timComment.Start();
-                    this.DoWork(sender, e);
-                } finally {
-                    timElapsed.Stop();
-                    timComment.Stop();
-                    sw.Reset();
-                }
+                this.DoWork(sender, e);
 			}
 		}
 
@@ -135,6 +129,9 @@ private System.Windows.Forms.Label commentLabel;
 		}
 
 		private void bgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+            timElapsed.Stop();
+            timComment.Stop();
+            sw.Reset();
 			if(e.Error != null) {
 				this.workerError = e.Error;
 				this.DialogResult = DialogResult.Abort;
