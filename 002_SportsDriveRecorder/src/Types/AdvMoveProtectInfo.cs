@@ -422,7 +422,7 @@ namespace SportsDriveRecorder.Types
                 }
 
                 // 速度
-                this.speed = DataUtility.toUShort(data, 12) / 10;
+                this.speed = DataUtility.toUShort(data, 12) / 10.0;
 
                 byte[] Gdate;
                 string HexG;
