@@ -312,7 +312,8 @@ namespace SportsDriveRecorder.Types
                     {
                         if (System.IO.File.Exists(path))
                         {
-                            if (this.GetPictureData(true).Video.IsCutVideo)
+                            PictureData pictureData = this.GetPictureData(true);
+                            if (pictureData != null && pictureData.Video.IsCutVideo)
                             {
                                 using (Bitmap bitmap = new Bitmap(path))
                                 {
