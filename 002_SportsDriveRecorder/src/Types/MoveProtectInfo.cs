@@ -428,7 +428,7 @@ namespace SportsDriveRecorder.Types
                     }
 
                     // 速度
-                    this.speed = DataUtility.toUShort(data, 12) / 10;
+                    this.speed = DataUtility.toUShort(data, 12) / 10.0;
 
                     // 加速度(X軸)
                     uint size = 2;
