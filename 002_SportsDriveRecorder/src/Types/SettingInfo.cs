@@ -2014,6 +2014,11 @@ namespace SportsDriveRecorder.Types
                 }
                 else
                 {
+                    // 末尾の0xFF埋めは項目ではない
+                    if (item.Any(b => b != NODATA))
+                    {
+                        this.unknownData.Add(item);
+                    }
                     return false;
                 }
             }
