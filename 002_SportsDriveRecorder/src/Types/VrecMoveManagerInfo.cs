@@ -286,7 +286,7 @@ namespace SportsDriveRecorder.Types
                     }
 
                     // 速度
-                    speed = DataUtility.toUShort(data, 12) / 10;
+                    speed = DataUtility.toUShort(data, 12) / 10.0;
 
                     // 加速度(X軸)
                     uint size = 2;
