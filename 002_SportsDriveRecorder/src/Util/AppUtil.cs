@@ -240,8 +240,14 @@ namespace SportsDriveRecorder.Util
             if (RegOpenKeyEx(HKEY_CURRENT_USER, @"SOFTWARE\GNU\ffdshow64", 0, samDesired, out loopkResult) == 0)
             {
                 int[] regInstall = null;
-                regInstall = (int[])RegQueryValue(loopkResult, "h264");
-                RegCloseKey(loopkResult);
+                try
+                {
+                    regInstall = RegQueryValue(loopkResult, "h264") as int[];
+                }
+                finally
+                {
+                    RegCloseKey(loopkResult);
+                }
                 if (regInstall != null)
                 {
                     if (regInstall[0] == 1)
@@ -311,6 +317,9 @@ namespace SportsDriveRecorder.Util
                     }
 
                     return strings.ToArray();
+
+                case REG_DWORD:
+                    return new int[] { BitConverter.ToInt32(_data, 0) };
 
                 default: throw new NotSupportedException();
             }
