@@ -45,6 +45,11 @@ namespace SportsDriveRecorder.Util
                 }
 
                 string arg = string.Format(" -y -i \"{0}\" {1} {2} -dts_delta_threshold 1 \"{3}\"", inputFile, strStartPos, strDuration, outputFile);
+                if (File.Exists(outputFile))
+                {
+                    File.Delete(outputFile);
+                }
+
                 this.StartComandline(PATH_FFMPEG, arg);
                 if (File.Exists(outputFile))
                 {
@@ -89,7 +94,14 @@ namespace SportsDriveRecorder.Util
                     }
 
                     string arg = string.Format(" -y -f concat -safe 0 -i \"{0}\" -c copy \"{1}\"", textPath, outputFile);
-                    this.StartComandline(PATH_FFMPEG, arg);
+                    try
+                    {
+                        this.StartComandline(PATH_FFMPEG, arg);
+                    }
+                    finally
+                    {
+                        File.Delete(textPath);
+                    }
                 }
                 else
                 {
@@ -242,9 +254,10 @@ namespace SportsDriveRecorder.Util
         /// <summary>ffmpeg Processを強制的に終了させる</summary>
         public void KillProcess()
         {
-            if (this.prc != null && !this.prc.HasExited)
+            Process p = this.prc;
+            if (p != null && !p.HasExited)
             {
-                this.prc.Kill();
+                p.Kill();
                 this.prc = null;
             }
         }
