@@ -124,6 +124,11 @@ namespace SportsDriveRecorder.Util
         {
             int index, frame;
             GetPictureIndex(chpList, sumFrameTimeSpan, out index, out frame);
+            if (chpList.Count <= index)
+            {
+                return 0;
+            }
+
             return GetMovieTimeStamp(chpList[index].GetPictureData(true), frame);
         }
 
