@@ -203,7 +203,11 @@ namespace SportsDriveRecorder
                 break;
             }
             e.Graphics.DrawImage(image, e.Bounds, new Rectangle(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
-            e.Graphics.DrawString(text, new Font("ＭＳ ゴシック", fontSize, FontStyle.Bold), Brushes.White, e.Bounds, futoukan);
+            using (Font font = new Font("ＭＳ ゴシック", fontSize, FontStyle.Bold))
+            {
+                e.Graphics.DrawString(text, font, Brushes.White, e.Bounds, futoukan);
+            }
+            futoukan.Dispose();
         }
         #endregion オーナードロー
 
