@@ -1152,6 +1152,7 @@ public partial class frmMain : Form
             // 通常の描画
             DataGridViewPaintParts parts = e.PaintParts & ~DataGridViewPaintParts.Background;
             e.Paint(e.ClipBounds, parts);
+            e.Handled = true;
         }
     }
 
