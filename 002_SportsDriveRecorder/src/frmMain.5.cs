@@ -460,6 +460,7 @@ namespace SportsDriveRecorder
                     {
                         if (tempBitmap.Width <= LONG_MODE_IMAGE_WIDTH)
                         {
+                            font.Dispose();
                             font = new Font(Font.FontFamily, 8, FontStyle.Bold);
                         }
 
@@ -482,6 +483,7 @@ namespace SportsDriveRecorder
                 }
                 tempBitmap.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
+            font.Dispose();
 
             // 一時ファイル削除
             File.Delete(tempPath);
