@@ -613,48 +613,50 @@ namespace SportsDriveRecorder
                             //書出しフォルダ
                             Properties.Settings.Default.pathDirCut = dlg.PathExport;
 
-                            TaskProgressDialog taskDlg = new TaskProgressDialog(Resources.TITLE_SCREEN_CUT, dlg);
-                            taskDlg.DoWork += this.btnCut_DoWork;
-                            taskDlg.Comment = "";
-                            DialogResult taskResult = taskDlg.ShowDialog(this);
-                            //キャンセルボタンクリック
-                            if (DialogResult.Cancel == taskResult
-                                && null == taskDlg.Result)
+                            using (TaskProgressDialog taskDlg = new TaskProgressDialog(Resources.TITLE_SCREEN_CUT, dlg))
                             {
-                                //安全のためﾌﾟﾛｾｽを終了処理を行う
-                                ffmpegMovieCut.KillProcess();
+                                taskDlg.DoWork += this.btnCut_DoWork;
+                                taskDlg.Comment = "";
+                                DialogResult taskResult = taskDlg.ShowDialog(this);
+                                //キャンセルボタンクリック
+                                if (DialogResult.Cancel == taskResult
+                                    && null == taskDlg.Result)
+                                {
+                                    //安全のためﾌﾟﾛｾｽを終了処理を行う
+                                    ffmpegMovieCut.KillProcess();
 
-                                //どちらもキャンセル成功したメッセージを表示
-                                MessageBox.Show(
-                                    Properties.Resources.MessageBoxCancelScreenCut,
-                                    Properties.Resources.MessageBoxInformation,
-                                    MessageBoxButtons.OK,
-                                    MessageBoxIcon.Information,
-                                    MessageBoxDefaultButton.Button1);
-                            }
-                            //失敗した場合
-                            else if (DialogResult.Abort == taskResult)
-                            {
-                                MessageBox.Show(
-                                    taskDlg.Error.Message,
-                                    Properties.Resources.MessageBoxWarning,
-                                    MessageBoxButtons.OK,
-                                    MessageBoxIcon.Warning,
-                                    MessageBoxDefaultButton.Button1);
-                            }
-                            //成功
-                            else if (DialogResult.OK == taskResult)
-                            {
-                                //切取りモードを解除する
-                                playMoviePanel.SelectFrame = false;
+                                    //どちらもキャンセル成功したメッセージを表示
+                                    MessageBox.Show(
+                                        Properties.Resources.MessageBoxCancelScreenCut,
+                                        Properties.Resources.MessageBoxInformation,
+                                        MessageBoxButtons.OK,
+                                        MessageBoxIcon.Information,
+                                        MessageBoxDefaultButton.Button1);
+                                }
+                                //失敗した場合
+                                else if (DialogResult.Abort == taskResult)
+                                {
+                                    MessageBox.Show(
+                                        taskDlg.Error.Message,
+                                        Properties.Resources.MessageBoxWarning,
+                                        MessageBoxButtons.OK,
+                                        MessageBoxIcon.Warning,
+                                        MessageBoxDefaultButton.Button1);
+                                }
+                                //成功
+                                else if (DialogResult.OK == taskResult)
+                                {
+                                    //切取りモードを解除する
+                                    playMoviePanel.SelectFrame = false;
 
-                                //根拠となる情報を書き込んで書出しました。
-                                MessageBox.Show(
-                                    Properties.Resources.MessageBoxSave,
-                                    Properties.Resources.MessageBoxInformation,
-                                    MessageBoxButtons.OK,
-                                    MessageBoxIcon.Information,
-                                    MessageBoxDefaultButton.Button1);
+                                    //根拠となる情報を書き込んで書出しました。
+                                    MessageBox.Show(
+                                        Properties.Resources.MessageBoxSave,
+                                        Properties.Resources.MessageBoxInformation,
+                                        MessageBoxButtons.OK,
+                                        MessageBoxIcon.Information,
+                                        MessageBoxDefaultButton.Button1);
+                                }
                             }
                         }
                         //キャンセルの場合
