@@ -1,11 +1,11 @@
 /*
  * Converts a recording to an MP4 file with an external FFmpeg process and controls playback of it
- * through DirectShow interfaces held in fields. CreateSoundFileFilter must run first: it writes
- * the MP4 to a temporary path, deletes the source file, resets the state and volume fields, and
- * then calls createPlaySoundFilter. Playback, pause, stop, seek and volume calls all read the
- * shared mediaControl, mediaSeeking and basicAudio fields. Each of them does nothing while its
- * interface field is null. Positions arrive in milliseconds and are multiplied by 10000 to get the
- * 100-nanosecond units DirectShow uses. ReleaseObject drops the interfaces and deletes the
+ * through DirectShow interfaces held in fields. CreateSoundFileFilter must run first: it writes the
+ * MP4 to a temporary path, deletes the source file once the MP4 exists, resets the state and volume
+ * fields, and then calls createPlaySoundFilter. Playback, pause, stop, seek and volume calls all
+ * read the shared mediaControl, mediaSeeking and basicAudio fields. Each of them does nothing while
+ * its interface field is null. Positions arrive in milliseconds and are multiplied by 10000 to get
+ * the 100-nanosecond units DirectShow uses. ReleaseObject drops the interfaces and deletes the
  * temporary MP4.
  */
 using System;
@@ -164,8 +164,8 @@ namespace Controls
 				p.Close();
 				p.Dispose();
 			}
-			// The source recording is deleted whether or not the conversion produced output.
-			if(File.Exists(soundFile)) File.Delete(soundFile);
+			// The source recording is deleted only when the conversion produced output.
+			if(File.Exists(soundFile) && File.Exists(filename)) File.Delete(soundFile);
 			if(! System.IO.File.Exists(filename))
 			{
 				// An empty filename marks a failed conversion.
@@ -203,12 +203,13 @@ namespace Controls
                 hr = mediaControl.Run();
 				DsError.ThrowExceptionForHR(hr); 
 				FilterState state = FilterState.Stopped;
-				// Polls in steps of up to 1000 ms until the graph reports Running. The loop has no
-				// other exit.
+				// Polls in steps of up to 1000 ms until the graph reports Running. The loop ends
+				// when the transition is no longer intermediate, and GetState failures throw.
 				do
 				{
-					mediaControl.GetState(1000, out state);
-				}while(state != FilterState.Running);
+					hr = mediaControl.GetState(1000, out state);
+					DsError.ThrowExceptionForHR(hr);
+				}while(state != FilterState.Running && hr == DsResults.S_StateIntermediate);
 				currentState = PlayState.Running;
 			}
 		}

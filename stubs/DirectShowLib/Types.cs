@@ -219,6 +219,12 @@ namespace DirectShowLib
         public static readonly Guid VideoInfo2 = new Guid("f72a76a0-eb0a-11d0-ace4-0000c0cc16ba");
     }
 
+    public static class DsResults
+    {
+        /// <summary>VFW_S_STATE_INTERMEDIATE: 状態の移行が終わっていない（成功の HRESULT）。</summary>
+        public const int S_StateIntermediate = 0x00040237;
+    }
+
     public static class DsError
     {
         /// <summary>失敗の HRESULT（負の値）を COMException にして投げる。</summary>

@@ -42,5 +42,21 @@ namespace SportsDriveRecorder.Tests.Controls
             player.GetCurrentPosition(out position);
             Assert.Equal(0, position);
         }
+
+        [Fact]
+        public void KeepsTheRecordingWhenTheConversionFails()
+        {
+            string bad = Path.Combine(Path.GetTempPath(), "sound-" + Guid.NewGuid().ToString("N") + ".dat");
+            File.WriteAllBytes(bad, new byte[] { 1, 2, 3, 4 });
+            try
+            {
+                new AacSoundPlayer().CreateSoundFileFilter("ffmpeg", bad);
+                Assert.True(File.Exists(bad));
+            }
+            finally
+            {
+                File.Delete(bad);
+            }
+        }
     }
 }
