@@ -80,6 +80,11 @@ namespace Controls
 				{
 					components.Dispose();
 				}
+				if (graphPen != null) graphPen.Dispose();
+				if (framePen != null) framePen.Dispose();
+				if (markLinePen != null) markLinePen.Dispose();
+				if (borderPen != null) borderPen.Dispose();
+				if (font != null) font.Dispose();
 			}
 			base.Dispose( disposing );
 		}
