@@ -181,14 +181,15 @@ namespace Controls
 			rate = this.reverse ? (this.maximum - coord) / (this.maximum - this.minimum)
 				: (coord - this.minimum) / (this.maximum - this.minimum);
 
-			return this.graphRectangle.Left + rate * this.graphRectangle.Width;
+			return this.isHorizontalDirection ? this.graphRectangle.Left + rate * this.graphRectangle.Width
+				: this.graphRectangle.Top + rate * this.graphRectangle.Height;
 		}
 
 		protected virtual float GetCoord( float position ) 
 		{
-			// Only Width is checked for zero, even when isHorizontalDirection makes Height the
-			// divisor.
-			if( this.graphRectangle.Width == 0 ) return 0;
+			// The extent used as the divisor is checked for zero.
+			if( (this.isHorizontalDirection ? this.graphRectangle.Width
+			                           : this.graphRectangle.Height) == 0 ) return 0;
 
 			float l;
 			l = this.isHorizontalDirection ? this.graphRectangle.Width
@@ -196,9 +197,9 @@ namespace Controls
 
 			// The result is measured from minimum, and minimum is not added back. With Left 10,
 			// Width 200, minimum 20 and maximum 120, pixel 110 gives 100 / 200 × 100 = 50. The
-			// offset always uses Left or Right whatever isHorizontalDirection is.
-			return ((this.reverse ? this.graphRectangle.Right - position
-			                    : position - this.graphRectangle.Left)
+			// offset uses Left or Right, or Top or Bottom when isHorizontalDirection is false.
+			return ((this.reverse ? (this.isHorizontalDirection ? this.graphRectangle.Right : this.graphRectangle.Bottom) - position
+			                    : position - (this.isHorizontalDirection ? this.graphRectangle.Left : this.graphRectangle.Top))
 					    / l * (this.maximum - this.minimum));
 		}
 
