@@ -517,13 +517,21 @@ namespace Controls
 			}
 
 			#region 軸
+			Pen verticalPen = new Pen(verticalBrush, 2);
+			Pen horizontalPen = new Pen(horizontalBrush, 2);
 			// 垂直
-			g.DrawLine(new Pen(verticalBrush, 2), this.GetPosition(this.horizontalOrigin, this.verticalMinimum),
+			g.DrawLine(verticalPen, this.GetPosition(this.horizontalOrigin, this.verticalMinimum),
 				this.GetPosition(this.horizontalOrigin, this.verticalMaximum));
 			// 水平
-			g.DrawLine(new Pen(horizontalBrush, 2), this.GetPosition(this.horizontalMinimum, this.verticalOrigin),
+			g.DrawLine(horizontalPen, this.GetPosition(this.horizontalMinimum, this.verticalOrigin),
 				this.GetPosition(this.horizontalMaximum, this.verticalOrigin));
 			#endregion
+			verticalPen.Dispose();
+			horizontalPen.Dispose();
+			gridPen.Dispose();
+			horizontalBrush.Dispose();
+			verticalBrush.Dispose();
+			frameBrush.Dispose();
 		}
 
 		protected virtual void SetGraphRegion(Graphics g) 
