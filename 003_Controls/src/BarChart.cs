@@ -74,11 +74,11 @@ namespace Controls
 		/// <param name="pe"></param>
 		protected override void OnPaint(PaintEventArgs pe)
 		{
-			// With no items the control is only cleared; base.OnPaint is skipped, so Paint
-			// handlers do not run.
+			// With no items the control is only cleared.
 			if(items.Count == 0) 
 			{
 				pe.Graphics.Clear(this.BackColor);
+				base.OnPaint( pe );
 				return;
 			}
 
@@ -145,6 +145,9 @@ namespace Controls
 			pe.Graphics.DrawImage(draw, 0, 0);
 			g.Dispose();
 			draw.Dispose();
+			pen.Dispose();
+			fontBrush.Dispose();
+			barBrush.Dispose();
 
 			base.OnPaint( pe );
 		}
@@ -164,7 +167,8 @@ namespace Controls
 		protected override void OnSizeChanged(EventArgs e)
 		{
 			// Repaints the whole chart on resize, since row heights and bar widths depend on the
-			// size; base is not called, so SizeChanged handlers do not run.
+			// size.
+			base.OnSizeChanged(e);
 			this.Invalidate();
 		}
 		#endregion
