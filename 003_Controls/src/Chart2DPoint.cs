@@ -49,7 +49,7 @@ namespace Controls{
 
 		public int CompareTo(object obj){
 			Chart2DPoint p = (Chart2DPoint)obj;
-			return (int)(System.Math.Pow((double)this.X,2) - System.Math.Pow((double)p.X,2));
+			return this.X.CompareTo(p.X);
 		}
 	}
 }
