@@ -60,7 +60,8 @@ namespace Controls{
 		/// 円グラフの描画を行う
 		/// </summary>
 		protected void DrawCircleChart(Graphics g){
-			g.FillEllipse(new SolidBrush(blankColor),graphRectangle);
+			using(SolidBrush blankBrush = new SolidBrush(blankColor))
+				g.FillEllipse(blankBrush,graphRectangle);
 
 			float startAngle = -90;
 			foreach(Chart1DPoint p in points){
@@ -69,7 +70,8 @@ namespace Controls{
 				// 40, the first two sweeps of 108 and 180 move the start to 198, so the third
 				// slice is cut from 144 degrees to 72.
 				if(startAngle + sweepAngle > 270){ sweepAngle = 270 - startAngle; }
-				g.FillPie(new SolidBrush(p.Color),
+				using(SolidBrush sliceBrush = new SolidBrush(p.Color))
+				g.FillPie(sliceBrush,
 					graphRectangle.Left,
 					graphRectangle.Top,
 					graphRectangle.Width,
@@ -80,7 +82,8 @@ namespace Controls{
 				startAngle += sweepAngle;
 			}
 			// The outline is drawn last, over the slice edges.
-			g.DrawEllipse(new Pen(new SolidBrush(ForeColor)),graphRectangle);
+			using(Pen outlinePen = new Pen(ForeColor))
+				g.DrawEllipse(outlinePen,graphRectangle);
 		}
 
 		/// <summary>
