@@ -152,6 +152,9 @@ namespace Controls{
 			
 			//バッファの開放
 			buffer.Dispose();
+			bitmap.Dispose();
+			brush0.Dispose(); brush1.Dispose(); brush2.Dispose(); brush3.Dispose(); brush4.Dispose();
+			base.OnPaint(pe);
 		}
 
 		//クリック処理
@@ -201,6 +204,7 @@ namespace Controls{
 				
 				if(maximum < currentValue)//現在の値 > 最大の値 ならば
 					currentValue = maximum;//現在の値=最大の値
+				Invalidate();
 			}
 		}
 
