@@ -48,7 +48,12 @@ namespace Controls{
 			Brush backBrush,
 			Brush foreBrush,
 			bool alignToRight){
-			float gvalue = (float)System.Convert.ToDouble(GetColumnValueAtRow(source,rowNum));
+			object cellValue = GetColumnValueAtRow(source,rowNum);
+			if(cellValue == null || cellValue is DBNull){
+				base.Paint(g,bounds,source,rowNum,backBrush,foreBrush,alignToRight);
+				return;
+			}
+			float gvalue = (float)System.Convert.ToDouble(cellValue);
 
 			// Scanning from the top picks the highest threshold reached. With the defaults, 1.7
 			// fails 2.0 and stops at 1.5, giving BackBrushes[2]. Values under 0.5 keep the grid's

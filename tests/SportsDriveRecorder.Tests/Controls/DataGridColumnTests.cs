@@ -105,7 +105,9 @@ namespace SportsDriveRecorder.Tests.Controls
             {
                 table.Rows.Add("0001", "11", v);
             }
+            table.Rows.Add("0001", "11", DBNull.Value);
             Assert.Equal(Color.White.ToArgb(), Paint(g, 0).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), Paint(g, 3).ToArgb());
             Assert.Equal(((SolidBrush)DataGridGValueColumn.BackBrushes[2]).Color.ToArgb(), Paint(g, 1).ToArgb());
             Assert.Equal(((SolidBrush)DataGridGValueColumn.BackBrushes[3]).Color.ToArgb(), Paint(g, 2).ToArgb());
         }
