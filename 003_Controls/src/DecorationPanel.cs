@@ -59,6 +59,7 @@ namespace Controls{
 					hb,
 					new Rectangle(0,0,Width,Height)//コントロールの矩形
 					);
+				hb.Dispose();
 			}
 
 			//枠線を描画
@@ -78,6 +79,7 @@ namespace Controls{
 							Height-1 //下
 							)//コントロールの矩形
 						);
+					p.Dispose();
 				}
 				// The inner rectangle starts at 3 and is 7 smaller. On a 100-pixel side, the outer
 				// lines sit at 0 and 99 and the inner ones at 3 and 96, leaving two blank pixels
@@ -105,6 +107,7 @@ namespace Controls{
 						Height-7 //下
 						)//コントロールの矩形
 						);
+					p2.Dispose();
 				}
 			}
 			// The base call runs last, so Paint event handlers draw on top of the background and
@@ -160,6 +163,8 @@ namespace Controls{
 				}
 				set{
 					useHatchBrush = value;
+					//再描画する
+					this.Invalidate();
 				}
 		}
 
