@@ -333,7 +333,7 @@ namespace Controls
 				sy += (int)textSize.Height+1;
 
 				//ドラッグ用縦線表示
-				DrawLine(g, new Pen(fontColor), leftV, 0, leftV, ConvertYToGlobal(sy));
+				using(Pen dragPen = new Pen(fontColor)) DrawLine(g, dragPen, leftV, 0, leftV, ConvertYToGlobal(sy));
 			}
 
 			// 右側
@@ -357,7 +357,7 @@ namespace Controls
 				sy += (int)textSize.Height+1;
 
 				//ドラッグ用縦線表示
-				DrawLine(g, new Pen(fontBrush.Color), middleV, 0, middleV, ConvertYToGlobal(sy));
+				using(Pen dragPen = new Pen(fontBrush.Color)) DrawLine(g, dragPen, middleV, 0, middleV, ConvertYToGlobal(sy));
 			}
 			//========================================================
 			//横線の下限値の線を表示する
@@ -804,7 +804,26 @@ namespace Controls
 
 			//水平移動可能線の位置と比較する
 
-			if (ConvertXFromGlobal(rowDragLines[0]) <= position.X &&
+			if (ConvertXFromGlobal(0) <= position.X &&
+				position.X <= ConvertXFromGlobal(rowDragLines[0]) )
+			{
+				if (colDragLines[0] > 1)
+				{
+					if(ConvertYFromGlobal(1) - dragLineWidth <= position.Y)
+					{
+						return -1;
+					}
+				}
+				else
+				{
+					if ((ConvertYFromGlobal(colDragLines[0]) - dragLineWidth <= position.Y) &&
+						(position.Y <= ConvertYFromGlobal(colDragLines[0]) + this.dragLineWidth))
+					{
+						return 0;
+					}
+				}
+			}
+			else if (ConvertXFromGlobal(rowDragLines[0]) <= position.X &&
 				position.X <= ConvertXFromGlobal(rowDragLines[1]) )
 			{
 				if (colDragLines[1] > 1)

@@ -69,6 +69,12 @@ namespace SportsDriveRecorder.Tests.Controls
             Mouse.Drag(chart, x, chart.ConvertYFromGlobal(0.73f), x, chart.ConvertYFromGlobal(1.12f));
             Assert.Equal(1f, chart.ColDragLines[2]);
             Assert.True(!last.IsRowLine && last.Index == 2);
+
+            // The rate left of V1 (0.4) can be dragged too.
+            x = chart.ConvertXFromGlobal(30);
+            Mouse.Drag(chart, x, chart.ConvertYFromGlobal(0.4f), x, chart.ConvertYFromGlobal(0.3f));
+            Assert.Equal(0.3f, chart.ColDragLines[0], 3);
+            Assert.True(!last.IsRowLine && last.Index == 0);
         }
     }
 }
