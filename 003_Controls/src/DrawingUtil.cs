@@ -358,6 +358,7 @@ namespace Controls
 					x += dx;
 				}
 			}
+			p.Dispose();
 			p = new System.Drawing.Pen(System.Drawing.Color.White);
 			gra.DrawRectangle(p, pointX, pointY, width - 1, height - 1);
 			p.Dispose();
