@@ -132,6 +132,7 @@ namespace Controls
                 fontbrush = Brushes.Black;
                 dispPen = new System.Drawing.Pen(System.Drawing.Color.Black, 2.0F);
             }
+            dispPen.Dispose();
 
             // 選択ボックス内の描画(picturebox上の描画)は、ディセーブルと背景色の指定にのみ対応
             // （文字列描画以外のエミュレートは行っていないので、ご容赦くだされ。）
@@ -140,8 +141,11 @@ namespace Controls
                 if (this.Enabled == false)
                 {
                     //ComboBoxをディセーブルにした時に使用する背景色
-                    e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 236, 233, 216)), e.Bounds);
-                    e.Graphics.DrawString(opname, this.Font, new SolidBrush(Color.FromArgb(255, 172, 168, 153)), e.Bounds.X, e.Bounds.Y);
+                    using (SolidBrush bgbrush = new SolidBrush(Color.FromArgb(255, 236, 233, 216)), txtbrush = new SolidBrush(Color.FromArgb(255, 172, 168, 153)))
+                    {
+                        e.Graphics.FillRectangle(bgbrush, e.Bounds);
+                        e.Graphics.DrawString(opname, this.Font, txtbrush, e.Bounds.X, e.Bounds.Y);
+                    }
                     return;
                 }
                 else
@@ -173,8 +177,11 @@ namespace Controls
 
             if ((e.State & DrawItemState.Focus) != 0)  
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 0, 0, 255)), xpos, ypos, wxsize, wysize);
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 64, 64, 255)), xpos + circlerect.X, ypos + circlerect.Y, circlerect.Width, circlerect.Height);
+                using (SolidBrush rowbrush = new SolidBrush(Color.FromArgb(255, 0, 0, 255)), panelbrush = new SolidBrush(Color.FromArgb(255, 64, 64, 255)))
+                {
+                    e.Graphics.FillRectangle(rowbrush, xpos, ypos, wxsize, wysize);
+                    e.Graphics.FillRectangle(panelbrush, xpos + circlerect.X, ypos + circlerect.Y, circlerect.Width, circlerect.Height);
+                }
             }
             else
             {
@@ -184,24 +191,39 @@ namespace Controls
                 switch (int.Parse(((string)ivnpitem.Value).Substring(0, 1)))
                 {
                     case 1: // 前
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 128, 128, 255)), xpos, ypos, wxsize, wysize);
-                        e.Graphics.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, 192,192,255)), xpos+circlerect.X, ypos+circlerect.Y, circlerect.Width, circlerect.Height);
+                        using (SolidBrush rowbrush = new SolidBrush(Color.FromArgb(255, 128, 128, 255)), panelbrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, 192,192,255)))
+                        {
+                            e.Graphics.FillRectangle(rowbrush, xpos, ypos, wxsize, wysize);
+                            e.Graphics.FillRectangle(panelbrush, xpos+circlerect.X, ypos+circlerect.Y, circlerect.Width, circlerect.Height);
+                        }
                         break;
                     case 2:  // 後
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 255, 128, 128)), xpos, ypos, wxsize, wysize);
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 255, 192, 192)), xpos+circlerect.X, ypos+circlerect.Y, circlerect.Width, circlerect.Height);
+                        using (SolidBrush rowbrush = new SolidBrush(Color.FromArgb(255, 255, 128, 128)), panelbrush = new SolidBrush(Color.FromArgb(255, 255, 192, 192)))
+                        {
+                            e.Graphics.FillRectangle(rowbrush, xpos, ypos, wxsize, wysize);
+                            e.Graphics.FillRectangle(panelbrush, xpos+circlerect.X, ypos+circlerect.Y, circlerect.Width, circlerect.Height);
+                        }
                         break;
                     case 3: // 左
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255,   128, 255, 128)), xpos, ypos, wxsize, wysize);
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 192, 255, 192)), xpos+circlerect.X, ypos+circlerect.Y, circlerect.Width, circlerect.Height);
+                        using (SolidBrush rowbrush = new SolidBrush(Color.FromArgb(255,   128, 255, 128)), panelbrush = new SolidBrush(Color.FromArgb(255, 192, 255, 192)))
+                        {
+                            e.Graphics.FillRectangle(rowbrush, xpos, ypos, wxsize, wysize);
+                            e.Graphics.FillRectangle(panelbrush, xpos+circlerect.X, ypos+circlerect.Y, circlerect.Width, circlerect.Height);
+                        }
                         break;
                     case 4: // 右
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 255, 255, 128)), xpos, ypos, wxsize, wysize);
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 255, 255, 192)), xpos + circlerect.X, ypos + circlerect.Y, circlerect.Width, circlerect.Height);
+                        using (SolidBrush rowbrush = new SolidBrush(Color.FromArgb(255, 255, 255, 128)), panelbrush = new SolidBrush(Color.FromArgb(255, 255, 255, 192)))
+                        {
+                            e.Graphics.FillRectangle(rowbrush, xpos, ypos, wxsize, wysize);
+                            e.Graphics.FillRectangle(panelbrush, xpos + circlerect.X, ypos + circlerect.Y, circlerect.Width, circlerect.Height);
+                        }
                         break;
                     case 5: // 無
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 255, 128, 255)), xpos, ypos, wxsize, wysize);
-                        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 255, 192, 255)), xpos + circlerect.X, ypos + circlerect.Y, circlerect.Width, circlerect.Height);
+                        using (SolidBrush rowbrush = new SolidBrush(Color.FromArgb(255, 255, 128, 255)), panelbrush = new SolidBrush(Color.FromArgb(255, 255, 192, 255)))
+                        {
+                            e.Graphics.FillRectangle(rowbrush, xpos, ypos, wxsize, wysize);
+                            e.Graphics.FillRectangle(panelbrush, xpos + circlerect.X, ypos + circlerect.Y, circlerect.Width, circlerect.Height);
+                        }
                         break;
                 }
             }
