@@ -278,13 +278,13 @@ namespace Controls
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
-            // Enter arrives as '\r' and Ctrl+Enter as '\n'; each raises Click once. The base
-            // method is not called, so the KeyPress event is not raised.
+            // Enter arrives as '\r' and Ctrl+Enter as '\n'; each raises Click once.
             if ((e.KeyChar == '\r') || (e.KeyChar == '\n'))
             {
                 e.Handled = true;
                 this.OnClick(EventArgs.Empty);
             }
+            base.OnKeyPress(e);
         }
 
         protected void SetButtonState(ButtonState state)
@@ -323,6 +323,7 @@ namespace Controls
                     {
                         this.Size = image.Size;
                     }
+                    this.Invalidate();
                 }
             }
         }
