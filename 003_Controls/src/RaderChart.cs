@@ -112,6 +112,7 @@ namespace Controls
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs pe)
         {
             RaderChart.DrawRaderChart(pe.Graphics, this.Font, this.Width, this.Height, this.raderChartType, this.marks, this.avgMarks);
+            base.OnPaint(pe);
         }
 
         private static PointF GetPoint(float mark, float maxMark, PointF min, PointF max)
@@ -228,7 +229,8 @@ namespace Controls
 
                     using (Brush brush = new SolidBrush(colors[level]))
                     {
-                        using (Region rgn = new Region(new System.Drawing.Drawing2D.GraphicsPath(points2, pointtype)))
+                        using (System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath(points2, pointtype))
+                        using (Region rgn = new Region(path))
                         {
                             g.FillRegion(brush, rgn);
                         }
@@ -246,7 +248,8 @@ namespace Controls
 
                 using (Brush brush = new SolidBrush(Color.FromArgb(192, 220, 255)))
                 {
-                    using (Region rgn = new Region(new System.Drawing.Drawing2D.GraphicsPath(points2, pointtype)))
+                    using (System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath(points2, pointtype))
+                    using (Region rgn = new Region(path))
                     {
                         g.FillRegion(brush, rgn);
                     }
@@ -289,7 +292,8 @@ namespace Controls
                 // Alpha 128 lets the bands and gridlines show through the average polygon.
                 using (Brush brush = new SolidBrush(Color.FromArgb(128, 128, 128, 128)))
                 {
-                    using (Region rgn = new Region(new System.Drawing.Drawing2D.GraphicsPath(points2, pointtype)))
+                    using (System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath(points2, pointtype))
+                    using (Region rgn = new Region(path))
                     {
                         g.FillRegion(brush, rgn);
                     }
