@@ -158,6 +158,8 @@ namespace Controls
 
             }
 
+            penD.Dispose();
+
             // 枠線の出力。
             for (int r = 0; r < RowsItem.Count; r++)
             {
