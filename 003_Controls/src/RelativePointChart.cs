@@ -107,6 +107,7 @@ namespace Controls {
 			graphPen.Dispose();
 			framePen.Dispose();
 			markLinePen.Dispose();
+			borderPen.Dispose();
 			font.Dispose();
 			base.Dispose( disposing );
 		}
