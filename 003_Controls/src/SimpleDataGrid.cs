@@ -79,7 +79,7 @@ namespace Controls{
 					// The stored index is checked against the current row count because the bound
 					// list may have shrunk; when it is out of range, the whole selection is reset
 					// instead.
-					CurrencyManager cm=(CurrencyManager)this.BindingContext[this.DataSource];
+					CurrencyManager cm=(CurrencyManager)this.BindingContext[this.DataSource,this.DataMember];
 					if (lastRowSelected<cm.Count){
 						UnSelect(lastRowSelected);
 					} else {
@@ -95,7 +95,7 @@ namespace Controls{
 			}
 			if (MouseCell.Type==DataGrid.HitTestType.RowHeader){
 				if (lastRowSelected!=-1){
-					CurrencyManager cm=(CurrencyManager)this.BindingContext[this.DataSource];
+					CurrencyManager cm=(CurrencyManager)this.BindingContext[this.DataSource,this.DataMember];
 					if (lastRowSelected<cm.Count){
 						UnSelect(lastRowSelected);
 					} else {
