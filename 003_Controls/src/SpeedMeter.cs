@@ -170,6 +170,7 @@ namespace Controls{
 		protected override void OnSizeChanged(EventArgs e){
 			// Every element is laid out from Width and Height, so any size change repaints
 			// everything.
+			base.OnSizeChanged(e);
 			Invalidate();
 		}
 
