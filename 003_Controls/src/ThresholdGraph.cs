@@ -103,7 +103,8 @@ namespace Controls
 					DrawGraphG(g,this.penGraph,this.penThreshold, horizontalThreshold,verticalThreshold);
 					break;
 				case Controls2.ThresholdGraphType.SpeedOver:
-					DrawGraphSpeedOver(g,this.penGraph,this.penThreshold,new SolidBrush(this.hightlightColor), horizontalThreshold,verticalThreshold);
+					using (SolidBrush brushH = new SolidBrush(this.hightlightColor))
+						DrawGraphSpeedOver(g,this.penGraph,this.penThreshold,brushH, horizontalThreshold,verticalThreshold);
                     break;
 				case Controls2.ThresholdGraphType.Swerve:
 					DrawGraphG(g,this.penGraph,this.penThreshold, horizontalThreshold,verticalThreshold);
@@ -118,6 +119,7 @@ namespace Controls
 
 			DrawThresholdLine(g,horizontalThreshold);
 			DrawBaseLine(g);
+			base.OnPaint(pe);
 		}
 		protected PointF GetPoint(float xValue, float yValue)
 		{
@@ -175,6 +177,7 @@ namespace Controls
 			//draw highlight area
 			SolidBrush brush = new SolidBrush(this.hightlightColor);
 			g.FillRectangle(brush,new RectangleF(calc.X,gTop,pTmp.X-calc.X,gBottom-gTop));
+			brush.Dispose();
 
 			//base line
 			g.DrawLine(penT,new PointF(pTmp.X,gTop),new PointF(pTmp.X,gBottom));
@@ -202,6 +205,7 @@ namespace Controls
 			sw = g.MeasureString(s,this.Font).Width;
 			sh = g.MeasureString(s,this.Font).Height;
 			g.DrawString(s,this.Font,b,new PointF(gLeft-sw,pTmp.Y-sh/2));
+			b.Dispose();
 		}
 
 		protected void DrawGraphDecel(Graphics g , Pen penG, Pen penT, float ht, float vt)
@@ -230,6 +234,7 @@ namespace Controls
 			//draw highlight area
 			SolidBrush brush = new SolidBrush(this.hightlightColor);
 			g.FillRectangle(brush,new RectangleF(calc.X,gBottom,pTmp.X-calc.X,gTop-gBottom));
+			brush.Dispose();
 
 			//base line
 			g.DrawLine(penT,new PointF(pTmp.X,gBottom),new PointF(pTmp.X,gTop));
@@ -257,6 +262,7 @@ namespace Controls
 			sw = g.MeasureString(s,this.Font).Width;
 			sh = g.MeasureString(s,this.Font).Height;
 			g.DrawString(s,this.Font,b,new PointF(gLeft-sw,pTmp.Y-sh/2));
+			b.Dispose();
 		}
 		protected void DrawGraphSpeedOver(Graphics g , Pen penG, Pen penT,Brush BrushH, float ht, float vt)
 		{
@@ -311,6 +317,8 @@ namespace Controls
 			sw = g.MeasureString(s,this.Font).Width;
 			sh = g.MeasureString(s,this.Font).Height;
 			g.DrawString(s,this.Font,b2,new PointF(gLeft-sw,calc.Y-sh/2));
+			b.Dispose();
+			b2.Dispose();
 		}
 
 		protected void DrawGraphG(Graphics g , Pen penG, Pen penT, float ht, float vt)
@@ -356,6 +364,7 @@ namespace Controls
 			//draw highlight area
 			SolidBrush brush = new SolidBrush(this.hightlightColor);
 			g.FillRectangle(brush,new RectangleF(calc2.X,gTop,pTmp.X-calc2.X,gBottom-gTop));
+			brush.Dispose();
 
 			//base line
 			g.DrawLine(penT,new PointF(pTmp.X,gTop),new PointF(pTmp.X,gBottom));
@@ -377,6 +386,7 @@ namespace Controls
 			sw = g.MeasureString(s,this.Font).Width;
 			sh = g.MeasureString(s,this.Font).Height;
 			g.DrawString(s,this.Font,b,new PointF(gLeft-sw,pTmp.Y-sh/2));
+			b.Dispose();
 
 		}
 		#endregion
@@ -428,12 +438,14 @@ namespace Controls
 		protected void drawUnitX(Graphics g,string s,PointF p)
 		{
 			SizeF sz = this.getStringSize(g,s);
-			g.DrawString(s,this.Font,new SolidBrush(this.ForeColor),p.X - sz.Width/2,p.Y+3);
+			using (SolidBrush brush = new SolidBrush(this.ForeColor))
+				g.DrawString(s,this.Font,brush,p.X - sz.Width/2,p.Y+3);
 		}
 		protected void drawUnitY(Graphics g,string s,PointF p)
 		{
 			SizeF sz = this.getStringSize(g,s);
-			g.DrawString(s,this.Font,new SolidBrush(this.ForeColor),p.X - sz.Width -2,p.Y-sz.Height/2);
+			using (SolidBrush brush = new SolidBrush(this.ForeColor))
+				g.DrawString(s,this.Font,brush,p.X - sz.Width -2,p.Y-sz.Height/2);
 		}
 		private void setGraphArea(float minX, float minY, float maxX, float maxY)
 		{
