@@ -118,8 +118,10 @@ namespace Controls
 					DrawGraphG(g, penGraph2, penThreshold2, horizontalThreshold2, verticalThreshold2);
 					break;
 				case ThresholdGraphType.SpeedOver:
-					DrawGraphSpeedOver(g, penGraph, penThreshold, new SolidBrush(hightlightColor), horizontalThreshold, verticalThreshold);
-					DrawGraphSpeedOver(g, penGraph2, penThreshold2, new SolidBrush(hightlightColor2), horizontalThreshold2, verticalThreshold2);
+					using(SolidBrush brushHighlight = new SolidBrush(hightlightColor))
+						DrawGraphSpeedOver(g, penGraph, penThreshold, brushHighlight, horizontalThreshold, verticalThreshold);
+					using(SolidBrush brushHighlight2 = new SolidBrush(hightlightColor2))
+						DrawGraphSpeedOver(g, penGraph2, penThreshold2, brushHighlight2, horizontalThreshold2, verticalThreshold2);
 					break;
 				case ThresholdGraphType.Swerve:
 					DrawGraphG(g, penGraph, penThreshold, horizontalThreshold, verticalThreshold);
