@@ -143,6 +143,7 @@ namespace Controls
 			brushBack.Dispose();
 			brushHighlight.Dispose();
 			pen.Dispose();
+			drugPen.Dispose();
 
 			base.OnPaint(pe);
 		}
@@ -298,7 +299,7 @@ namespace Controls
 				{
 					Point pt = PointToClient(Cursor.Position);
 					// Positions left or right of the strip pin the end cell to 0 or 23.
-					if(0 <= pt.X && pt.X <= Width)
+					if(0 <= pt.X && pt.X < Width)
 					{
 						drugEndIndex = (int)(pt.X / ((float)Width / 24));
 						Invalidate();

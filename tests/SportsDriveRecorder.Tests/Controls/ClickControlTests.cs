@@ -58,6 +58,14 @@ namespace SportsDriveRecorder.Tests.Controls
                 TimeSlot.GetStartHour = null;
             }
             Assert.Equal(new[] { 1, 9 }, Selected(slot));
+
+            // A drag that ends just past the last cell stops at the last cell (hours 3 and 4).
+            Cursor.Position = slot.PointToScreen(new Point(22 * 26 + 13, 16));
+            Mouse.Down(slot, 0, 0);
+            Cursor.Position = slot.PointToScreen(new Point(slot.Width, 16));
+            Mouse.Move(slot, 0, 0);
+            Mouse.Up(slot, 0, 0);
+            Assert.Equal(new[] { 1, 3, 4, 9 }, Selected(slot));
         }
 
         [Fact]
