@@ -13,6 +13,18 @@ namespace WebMapControl.Controls
         [DllImport("User32.dll")]
         private static extern IntPtr SetWindowLong(IntPtr hwnd, int nIndex, IntPtr dwNewLong);
 
+        [DllImport("User32.dll", EntryPoint = "SetWindowLongPtr")]
+        private static extern IntPtr SetWindowLongPtr64(IntPtr hwnd, int nIndex, IntPtr dwNewLong);
+
+        private static IntPtr SetWindowLongAuto(IntPtr hwnd, int nIndex, IntPtr dwNewLong)
+        {
+            if (IntPtr.Size == 8)
+            {
+                return SetWindowLongPtr64(hwnd, nIndex, dwNewLong);
+            }
+            return SetWindowLong(hwnd, nIndex, dwNewLong);
+        }
+
         [DllImport("User32.dll")]
         private static extern int CallWindowProc(IntPtr lpPrevWndFunc, IntPtr hwnd, uint msg, IntPtr wParam, IntPtr lParam);
 
@@ -25,7 +37,7 @@ namespace WebMapControl.Controls
         [DllImport("User32.dll")]
         private static extern bool GetGestureInfo(IntPtr hGestureInfo, ref GESTUREINFO pGestureInfo);
 
-        [DllImport("User32.dll")]
+        [DllImport("User32.dll", EntryPoint = "CloseGestureInfoHandle")]
         private static extern bool CloseGetGestureInfoHandle(IntPtr hGestureInfo);
 
 
@@ -125,7 +137,7 @@ namespace WebMapControl.Controls
             {
                 if (IntPtr.Zero != _hWndIESERVER)
                 {
-                    SetWindowLong(_hWndIESERVER, GWL_WNDPROC, _oldWndProcPtr); // 元のWndProcに戻す
+                    SetWindowLongAuto(_hWndIESERVER, GWL_WNDPROC, _oldWndProcPtr); // 元のWndProcに戻す
                 }
             }
 
@@ -159,6 +171,7 @@ namespace WebMapControl.Controls
                 gi.cbSize = Marshal.SizeOf(typeof(GESTUREINFO));
                 if (GetGestureInfo(lParam, ref gi) && GID_TWOFINGERTAP == gi.dwID)
                 {
+                    CloseGetGestureInfoHandle(lParam);
                     return 0;
                 }
             }
@@ -190,7 +203,7 @@ namespace WebMapControl.Controls
             {
                 _wndProc = WndProc; // マネージコードのWndProcに差し替え
                 _newWndProcPtr = Marshal.GetFunctionPointerForDelegate(_wndProc);
-                _oldWndProcPtr = SetWindowLong(_hWndIESERVER, GWL_WNDPROC, _newWndProcPtr);
+                _oldWndProcPtr = SetWindowLongAuto(_hWndIESERVER, GWL_WNDPROC, _newWndProcPtr);
             }
         }
     }
