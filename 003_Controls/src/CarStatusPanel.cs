@@ -137,9 +137,12 @@ namespace Controls{
 				g.DrawLine(p,x2,0,x1,h);
 			}			
 			g.DrawRectangle(p,0,0,Width-1,Height-1);
+			p.Dispose(); foreBrush.Dispose(); backBrush.Dispose(); highBrush.Dispose();
+			base.OnPaint(pe);
 		}
 
 		protected override void OnSizeChanged(System.EventArgs e){
+			base.OnSizeChanged(e);
 			Invalidate();
 		}
 
