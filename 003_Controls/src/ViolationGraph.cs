@@ -134,6 +134,7 @@ namespace Controls
 		protected override void OnPaint(PaintEventArgs pe)
 		{
 			DrawViolationGraph(pe.Graphics, Font, Width, Height, items);
+			base.OnPaint(pe);
 		}
 		public static void DrawViolationGraph(Graphics g, Font font, float w, float h, ViolationGraphItemCollection items)
 		{
