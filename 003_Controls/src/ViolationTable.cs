@@ -206,6 +206,7 @@ namespace Controls
 			// Passes the control's own font and size to the static renderer, which needs no
 			// control instance and draws on whatever Graphics it is given.
 			ViolationTable.DrawViolationTable(pe.Graphics, this.Font, this.Width, this.Height, this.raderChartType, this.items);
+			base.OnPaint(pe);
 		}
 
 		public static void DrawViolationTable(Graphics g, Font font, int width, int height, Controls2.RaderChartType type, ViolationTableItemCollection items)
