@@ -66,7 +66,7 @@ namespace SportsDriveRecorder.Controls
             set
             {
                 orgImgSlideSelect = value;
-                UpdateSlide();
+                UpdateSlideSelect();
             }
         }
 
@@ -383,6 +383,10 @@ namespace SportsDriveRecorder.Controls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && imageScaleSlideSelect != null)
+            {
+                imageScaleSlideSelect.Dispose();
             }
             base.Dispose(disposing);
         }
