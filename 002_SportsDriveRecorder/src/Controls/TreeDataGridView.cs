@@ -130,10 +130,8 @@ namespace SportsDriveRecorder.Controls {
                     Rectangle r = new Rectangle(e.CellBounds.X + 5, e.CellBounds.Y +
                             e.CellBounds.Height / 2 - 4, 9, 9);
                     if (CastAs(rowView.Row[this.colIsExpand], out bool expand)) {
-                        if (expand) {
-                            e.Graphics.DrawImage(Resources.treeview_open, r);
-                        } else {
-                            e.Graphics.DrawImage(Resources.treeview_close, r);
+                        using (Image mark = expand ? Resources.treeview_open : Resources.treeview_close) {
+                            e.Graphics.DrawImage(mark, r);
                         }
                     }
                     // 記憶（同じ値を書くと行の変更通知で再描画が繰り返されるので、変わった時だけ）
@@ -632,7 +630,7 @@ namespace SportsDriveRecorder.Controls {
             // dateDataGridViewTextBoxColumn
             // 
             this.dateDataGridViewTextBoxColumn.DataPropertyName = "Date";
-            dateCellStyle.Format = "yyyy.MM.dd HH:mm.ss";
+            dateCellStyle.Format = "yyyy.MM.dd HH:mm:ss";
             this.dateDataGridViewTextBoxColumn.DefaultCellStyle = dateCellStyle;
             resources.ApplyResources(this.dateDataGridViewTextBoxColumn, "dateDataGridViewTextBoxColumn");
             this.dateDataGridViewTextBoxColumn.Name = "dateDataGridViewTextBoxColumn";
