@@ -371,16 +371,16 @@ namespace SportsDriveRecorder
                         if(playMoviePanel.PlayType == SportsDriveRecorder.Const.CommonConst.PlayType.Event)
                         {
                             MoveProtectInfo moveProtectInfo = (MoveProtectInfo)((DataRowView)dgvEvent.Rows[dgvEvent.CurrentRow.Index].DataBoundItem).Row[colEventMoveProtectInfo];
-                            cardData.GetEventChapter(moveProtectInfo, out List<ChapterData> allMonitorChapterDataList, out int currentEventIndex, out int frameIndexFrom, out int frameIndexTo);
+                            cardData.GetEventChapter(moveProtectInfo, out List<ChapterData> allMonitorChapterDataList, out int eventSumTimeSpan, out int startSumTimeSpan, out int endSumTimeSpan);
 
-                            KmlUtil.ExportKmz(allMonitorChapterDataList, frameIndexFrom, frameIndexTo, moveProtectInfo, sSaveFileName);
+                            KmlUtil.ExportKmz(allMonitorChapterDataList, startSumTimeSpan, endSumTimeSpan, moveProtectInfo, sSaveFileName);
                         }
                         else if(playMoviePanel.PlayType == CommonConst.PlayType.Surveillance)
                         {
                             MoveProtectInfo moveProtectInfo = (MoveProtectInfo)((DataRowView)dgvSurveillance.Rows[dgvSurveillance.CurrentRow.Index].DataBoundItem).Row[colSurveillanceMoveProtectInfo];
-                            cardData.GetSurveillanceChapter(moveProtectInfo, out List<ChapterData> allMonitorChapterDataList, out int currentEventIndex, out int frameIndexFrom, out int frameIndexTo);
+                            cardData.GetSurveillanceChapter(moveProtectInfo, out List<ChapterData> allMonitorChapterDataList, out int eventSumTimeSpan, out int startSumTimeSpan, out int endSumTimeSpan);
 
-                            KmlUtil.ExportKmz(allMonitorChapterDataList, frameIndexFrom, frameIndexTo, moveProtectInfo, sSaveFileName);
+                            KmlUtil.ExportKmz(allMonitorChapterDataList, startSumTimeSpan, endSumTimeSpan, moveProtectInfo, sSaveFileName);
                         }
                         else
                         {

@@ -343,16 +343,16 @@ namespace SportsDriveRecorder.Dialogs
 		public void SetContents(CardData cardData, MoveProtectInfo info) 
 		{
 			List<ChapterData> list;
-			int index;
-			int posSec;
-			int posMilliSec;
+			int eventSumTimeSpan;
+			int startSumTimeSpan;
+			int endSumTimeSpan;
 			if (info.Detect != MoveProtectInfo.DetectStatus.SURV)
 			{//イベント・録画ボタン
-				cardData.GetEventChapter(info, out list, out index, out posSec, out posMilliSec);
+				cardData.GetEventChapter(info, out list, out eventSumTimeSpan, out startSumTimeSpan, out endSumTimeSpan);
 			} 
 			else 
 			{//車外監視
-				cardData.GetSurveillanceChapter(info, out list, out index, out posSec, out posMilliSec);
+				cardData.GetSurveillanceChapter(info, out list, out eventSumTimeSpan, out startSumTimeSpan, out endSumTimeSpan);
 			}
 
 			if (list == null)
@@ -360,23 +360,23 @@ namespace SportsDriveRecorder.Dialogs
 				list = new List<ChapterData>();
 			}
 			this.SetContents(list);
-			this.CurrentSumFrameTimeSpan = posSec;
+			this.CurrentSumFrameTimeSpan = startSumTimeSpan;
 		}
 
 		public void SetContents(CardData cardData, AdvMoveProtectInfo info) 
 		{
 			List<ChapterData> list;
-			int index;
-			int posSec;
-			int posMilliSec;
-			cardData.GetAdventureChapter(info, out list, out index, out posSec, out posMilliSec);
+			int eventSumTimeSpan;
+			int startSumTimeSpan;
+			int endSumTimeSpan;
+			cardData.GetAdventureChapter(info, out list, out eventSumTimeSpan, out startSumTimeSpan, out endSumTimeSpan);
 
 			if (list == null)
 			{
 				list = new List<ChapterData>();
 			}
 			this.SetContents(list);
-			this.CurrentSumFrameTimeSpan = posSec;
+			this.CurrentSumFrameTimeSpan = startSumTimeSpan;
 		}
 
 

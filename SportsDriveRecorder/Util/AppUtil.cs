@@ -234,19 +234,19 @@ namespace SportsDriveRecorder.Util
         {
             bool retvalue = false;
 
-            IntPtr loopkResult;
+            IntPtr hkResult;
             int samDesired = KEY_READ | (int)RegWow64Options.KEY_WOW64_64KEY;
 
-            if (RegOpenKeyEx(HKEY_CURRENT_USER, @"SOFTWARE\GNU\ffdshow64", 0, samDesired, out loopkResult) == 0)
+            if (RegOpenKeyEx(HKEY_CURRENT_USER, @"SOFTWARE\GNU\ffdshow64", 0, samDesired, out hkResult) == 0)
             {
                 int[] regInstall = null;
                 try
                 {
-                    regInstall = RegQueryValue(loopkResult, "h264") as int[];
+                    regInstall = RegQueryValue(hkResult, "h264") as int[];
                 }
                 finally
                 {
-                    RegCloseKey(loopkResult);
+                    RegCloseKey(hkResult);
                 }
                 if (regInstall != null)
                 {
