@@ -228,7 +228,7 @@ namespace Controls
 					this.rowDragLineMoveUnit = 1.0f;
 
 					this.colDragLines.Clear();
-					this.colDragLines.Add((float)12.0f);
+					this.colDragLines.Add(12.0f);
 					this.colDragLineMin = 5;
 					this.colDragLineMax = 30;
 					this.colDragLineMoveUnit = 1.0f;
@@ -250,7 +250,7 @@ namespace Controls
 					this.colDragLines.Clear();
 					// Decel mirrors Accel below zero: the horizontal line and its bounds are
 					// negative, and the visible y range runs from -31 to 1.
-					this.colDragLines.Add((float)(-12.0f));
+					this.colDragLines.Add(-12.0f);
 					this.colDragLineMin = -30;
 					this.colDragLineMax = -5;
 					this.colDragLineMoveUnit = 1.0f;

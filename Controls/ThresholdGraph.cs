@@ -558,7 +558,7 @@ namespace Controls
 		{
 			set 
 			{
-				this.verticalThreshold = (float)value;
+				this.verticalThreshold = value;
 				this.roundThreshold();
 				this.Invalidate();
 			}
@@ -572,7 +572,7 @@ namespace Controls
 		{
 			set 
 			{
-				this.horizontalThreshold = (float)value;
+				this.horizontalThreshold = value;
 				this.roundThreshold();
 				this.Invalidate();
 			}

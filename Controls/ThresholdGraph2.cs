@@ -168,7 +168,7 @@ namespace Controls
 			{
 				// The value is stored, clamped and repainted, so the getter returns the clamped
 				// value, not necessarily the one assigned.
-				verticalThreshold2 = (float)value;
+				verticalThreshold2 = value;
 				
 				roundThreshold();
 				Invalidate();
@@ -180,7 +180,7 @@ namespace Controls
 			get{return horizontalThreshold2;}
 			set
 			{
-				horizontalThreshold2 = (float)value;
+				horizontalThreshold2 = value;
 			
 				roundThreshold();
 				Invalidate();

@@ -256,7 +256,7 @@ namespace Controls
 		{
 			// Parses the selected string; with nothing selected, SelectedItem is null and this
 			// throws.
-			get{return (double)Convert.ToDouble(comboBoxPoint.SelectedItem.ToString());}
+			get{return Convert.ToDouble(comboBoxPoint.SelectedItem.ToString());}
 			set
 			{
 				// Only values that format to a listed string (0.01 to 9.99) match an item in the

@@ -853,8 +853,8 @@ namespace SportsDriveRecorder
                         if (dispMode != CommonConst.DispMode.Init && this.playMoviePanel.CurrentPictureData != null)
                         {
                             this.playMoviePanel.ClearContents(false);
-                            this.lineChart.SetContents((List<ChapterData>)null);
-                            this.circleChart.SetContents((List<ChapterData>)null);
+                            this.lineChart.SetContents(null);
+                            this.circleChart.SetContents(null);
                             this.sMeterAnalog.ClearContents();
                             this.sMeterDigital.ClearContents();
                             this.pctGps.Image = SportsDriveRecorder.Properties.Resources.parts_gps_off;

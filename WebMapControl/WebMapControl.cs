@@ -325,7 +325,7 @@ namespace WebMapControl
         {
             // Ids not in markerList are ignored, so a web message that is not a stored marker id
             // raises no event.
-            if (markerList.Contains((object)id))
+            if (markerList.Contains(id))
             {
                 var data = ((MapPoint)markerList[id]);
                 // NORMAL markers are reported with their trip and chapter positions, and all other
@@ -401,7 +401,7 @@ namespace WebMapControl
                     bool? tempDisp = GetDispBalloon();
                     if (tempDisp.HasValue)
                     {
-                        iniDispBalloon = (bool)tempDisp.Value;
+                        iniDispBalloon = tempDisp.Value;
                     }
                 }
                 catch

@@ -78,7 +78,7 @@ namespace DataLibrary.Util
             bf.Binder = new KihonInfoBinder();
             using (var ms = new MemoryStream(byteArray))
             {
-                result = bf.Deserialize(ms) as object;
+                result = bf.Deserialize(ms);
             }
             if (result != null)
             {

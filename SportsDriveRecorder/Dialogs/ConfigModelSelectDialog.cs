@@ -18,7 +18,7 @@ namespace SportsDriveRecorder.Dialogs
 		/// folder.
 		/// </summary>
 		private string dirPathSetting;
-		private IContainer components = (IContainer)null;
+		private IContainer components = null;
 		private PictureButton btnSeparate;
 		private CustomLabel lblModelSelectCaption;
 		private PictureButton btnAllInOne;

@@ -183,7 +183,7 @@ namespace SportsDriveRecorder.Types
         {
             get
             {
-                return ((this.sw & (byte)0x10) != 0);
+                return ((this.sw & 0x10) != 0);
             }
         }
 
@@ -194,7 +194,7 @@ namespace SportsDriveRecorder.Types
             {
                 bool result = true;
 
-                if ((this.status & (byte)0x04) == 0)
+                if ((this.status & 0x04) == 0)
                 {
                     result = false;
                 }
@@ -210,7 +210,7 @@ namespace SportsDriveRecorder.Types
             {
                 bool result = true;
 
-                if ((this.status & (byte)0x02) == 0)
+                if ((this.status & 0x02) == 0)
                 {
                     result = false;
                 }
@@ -226,7 +226,7 @@ namespace SportsDriveRecorder.Types
             {
                 bool result = true;
 
-                if ((this.status & (byte)0x01) == 0)
+                if ((this.status & 0x01) == 0)
                 {
                     result = false;
                 }
@@ -272,7 +272,7 @@ namespace SportsDriveRecorder.Types
             {
                 bool result = true;
 
-                if ((this.protectType & (int)0x01) == 0)
+                if ((this.protectType & 0x01) == 0)
                 {
                     result = false;
                 }

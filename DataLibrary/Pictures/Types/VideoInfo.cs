@@ -1520,7 +1520,7 @@ namespace DataLibrary.Pictures.Types
                     byte[] identifier = new byte[ds];
                     Array.Copy(blockBuffer, index, identifier, 0, ds);
                     index += ds;
-                    if (false == System.Linq.Enumerable.SequenceEqual((IEnumerable<byte>)dataid, (IEnumerable<byte>)identifier))
+                    if (false == System.Linq.Enumerable.SequenceEqual(dataid, identifier))
                     {
                         break;
                     }
@@ -1702,7 +1702,7 @@ namespace DataLibrary.Pictures.Types
                     ds = 4;
                     Array.Copy(blockBuffer, index, identifier, 0, ds);
                     index += ds;
-                    if (false == System.Linq.Enumerable.SequenceEqual((IEnumerable<byte>)dataid, (IEnumerable<byte>)identifier))
+                    if (false == System.Linq.Enumerable.SequenceEqual(dataid, identifier))
                     {
                         break;
                     }
@@ -2140,7 +2140,7 @@ namespace DataLibrary.Pictures.Types
 
                     byte[] keyword = new byte[4];
                     Array.Copy(writeData, 28, keyword, 0, 4);
-                    if (false == System.Linq.Enumerable.SequenceEqual((IEnumerable<byte>)addrsIden, (IEnumerable<byte>)keyword))
+                    if (false == System.Linq.Enumerable.SequenceEqual(addrsIden, keyword))
                     {
                         break;
                     }
@@ -2165,7 +2165,7 @@ namespace DataLibrary.Pictures.Types
                             VideoFrame videoAddrsChuckInfo = new VideoFrame();
                             // キーワード
                             Array.Copy(frameData, 60, keyword, 0, 4);
-                            if (false == System.Linq.Enumerable.SequenceEqual((IEnumerable<byte>)addrsIden, (IEnumerable<byte>)keyword))
+                            if (false == System.Linq.Enumerable.SequenceEqual(addrsIden, keyword))
                             {
                                 break;
                             }
@@ -2760,7 +2760,7 @@ namespace DataLibrary.Pictures.Types
                             {
                                 byte[] keyword = new byte[4];
                                 Array.Copy(readbuff, (long)(i + 60), keyword, 0, 4);
-                                if (false == System.Linq.Enumerable.SequenceEqual((IEnumerable<byte>)addrsIden, (IEnumerable<byte>)keyword))
+                                if (false == System.Linq.Enumerable.SequenceEqual(addrsIden, keyword))
                                 {
                                     break;
                                 }
@@ -3129,7 +3129,7 @@ namespace DataLibrary.Pictures.Types
 
             // フレーム情報を配列からディクショナリ型に変換する
             SortedDictionary<int, VideoFrame> dictionary = new SortedDictionary<int, VideoFrame>();
-            tmpVideoFrame = (VideoFrame)null;
+            tmpVideoFrame = null;
             uint tmpTimestamp = 0;
 
             foreach (VideoFrame videoFrame in repeatList)
@@ -4062,7 +4062,7 @@ namespace DataLibrary.Pictures.Types
                     byte[] identifier = new byte[ds];
                     Array.Copy(blockBuffer, index, identifier, 0, ds);
                     index += ds;
-                    if (false == System.Linq.Enumerable.SequenceEqual((IEnumerable<byte>)dataid, (IEnumerable<byte>)identifier))
+                    if (false == System.Linq.Enumerable.SequenceEqual(dataid, identifier))
                     {
                         break;
                     }
@@ -4138,7 +4138,7 @@ namespace DataLibrary.Pictures.Types
                     ds = 4;
                     Array.Copy(blockBuffer, index, identifier, 0, ds);
                     index += ds;
-                    if (false == System.Linq.Enumerable.SequenceEqual((IEnumerable<byte>)dataid, (IEnumerable<byte>)identifier))
+                    if (false == System.Linq.Enumerable.SequenceEqual(dataid, identifier))
                     {
                         break;
                     }
