@@ -990,7 +990,7 @@ namespace SportsDriveRecorder.Controls
                 // 再生コントロールのボリュームをトラックバーで指定した値に変更します
                 if (this.trcVolume.Value == this.trcVolume.MinValue)
                 {
-                    this.playMovie.Volume = -10000;
+                    this.playMovie.Volume = PlayMovieControl.VOLUME_SILENCE;
                 }
                 else
                 {

@@ -150,7 +150,7 @@ namespace SportsDriveRecorder.Controls
                 if (DesignMode)
                 {
                     this.realSpeed = 0;
-                    this.dispSpeed = 180;
+                    this.dispSpeed = MAX_SPEED;
                     this.wkTimerCnt = 0;
                     this.wkAddSpeed = (this.realSpeed - this.dispSpeed) * this.timer.Interval / this.duration;
                     this.timer.Start();
@@ -176,7 +176,7 @@ namespace SportsDriveRecorder.Controls
                 if (DesignMode)
                 {
                     this.realSpeed = 0;
-                    this.dispSpeed = 180;
+                    this.dispSpeed = MAX_SPEED;
                     this.wkTimerCnt = 0;
                     this.wkAddSpeed = (this.realSpeed - this.dispSpeed) * this.timer.Interval / this.duration;
                     this.timer.Start();
@@ -202,7 +202,7 @@ namespace SportsDriveRecorder.Controls
                 if (DesignMode)
                 {
                     this.realSpeed = 0;
-                    this.dispSpeed = 180;
+                    this.dispSpeed = MAX_SPEED;
                     this.wkTimerCnt = 0;
                     this.wkAddSpeed = (this.realSpeed - this.dispSpeed) * this.timer.Interval / this.duration;
                     this.timer.Start();

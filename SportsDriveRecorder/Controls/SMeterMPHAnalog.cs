@@ -142,7 +142,7 @@ namespace SportsDriveRecorder.Controls
                 if (DesignMode)
                 {
                     realSpeed = 0;
-                    dispSpeed = 110;
+                    dispSpeed = MAX_SPEED;
                     wkTimerCnt = 0;
                     wkAddSpeed = ((realSpeed - dispSpeed) * timer.Interval / duration);
                     timer.Start();
@@ -163,7 +163,7 @@ namespace SportsDriveRecorder.Controls
                 if (DesignMode)
                 {
                     realSpeed = 0;
-                    dispSpeed = 110;
+                    dispSpeed = MAX_SPEED;
                     wkTimerCnt = 0;
                     wkAddSpeed = ((realSpeed - dispSpeed) * timer.Interval / duration);
                     timer.Start();
@@ -186,7 +186,7 @@ namespace SportsDriveRecorder.Controls
                 if (DesignMode)
                 {
                     realSpeed = 0;
-                    dispSpeed = 110;
+                    dispSpeed = MAX_SPEED;
                     wkTimerCnt = 0;
                     wkAddSpeed = ((realSpeed - dispSpeed) * timer.Interval / duration);
                     timer.Start();
