@@ -308,20 +308,6 @@ namespace SportsDriveRecorder.Controls
 
         private void UpdateImgeHand()
         {
-            if (this.imgOrgHand == null || this.posHandCenter.X <= 0 || this.posHandCenter.Y == 0 || this.posMeterCenter.X <= 0)
-            {
-                if (imgHand != null)
-                {
-                    imgHand.Dispose();
-                }
-                if (imgHandGpsOff != null)
-                {
-                    imgHandGpsOff.Dispose();
-                    imgHandGpsOff = null;
-                }
-                imgHand = null;
-                return;
-            }
             if (imgHand != null)
             {
                 imgHand.Dispose();
@@ -329,6 +315,12 @@ namespace SportsDriveRecorder.Controls
             if (imgHandGpsOff != null)
             {
                 imgHandGpsOff.Dispose();
+            }
+            if (this.imgOrgHand == null || this.posHandCenter.X <= 0 || this.posHandCenter.Y == 0 || this.posMeterCenter.X <= 0)
+            {
+                imgHand = null;
+                imgHandGpsOff = null;
+                return;
             }
             imgHand = new Bitmap(this.Width, this.Height);
             imgHandGpsOff = new Bitmap(this.Width, this.Height);

@@ -352,25 +352,6 @@ namespace SportsDriveRecorder.Controls
         /// </summary>
         private void UpdateImgeHand()
         {
-            // 色々設定が足りないときは、便宜上日背景色扱いとします。
-            if (imgOrgHand == null
-             || posHandCenter.X <= 0
-             || posHandCenter.Y == 0
-             || posMeterCenter.X <= 0)
-            {
-                // With no needle bitmap, DrawHand draws only the meter image.
-                if (imgHand != null)
-                {
-                    imgHand.Dispose();
-                }
-                if (imgHandGpsOff != null)
-                {
-                    imgHandGpsOff.Dispose();
-                    imgHandGpsOff = null;
-                }
-                imgHand = null;
-                return;
-            }
             if (imgHand != null)
             {
                 imgHand.Dispose();
@@ -378,6 +359,17 @@ namespace SportsDriveRecorder.Controls
             if (imgHandGpsOff != null)
             {
                 imgHandGpsOff.Dispose();
+            }
+            // 色々設定が足りないときは、便宜上日背景色扱いとします。
+            if (imgOrgHand == null
+             || posHandCenter.X <= 0
+             || posHandCenter.Y == 0
+             || posMeterCenter.X <= 0)
+            {
+                // With no needle bitmap, DrawHand draws only the meter image.
+                imgHand = null;
+                imgHandGpsOff = null;
+                return;
             }
             // Sized to the control at rebuild time, because DrawHand draws these bitmaps at the
             // origin across the whole control.
