@@ -30,9 +30,8 @@ namespace DataLibrary.Util
         {
             get
             {
-                // Before any Stop call the live
-                // count is used. For example, with start at 1000 and no Stop, the result is
-                // TickCount - 1000.
+                // Until Stop is called after Start, the live count is used. For example, with
+                // start at 1000 and no Stop, the result is TickCount - 1000.
                 if (stopped && stop >= start)
                 {
                     return stop - start;
