@@ -333,11 +333,11 @@ namespace WebMapControl
                 // MapEventArgs.
                 if (data.Marker == MarkerType.NORMAL)
                 {
-                    MarkerClick(this, new MapEventArgs(id, data.Marker, data.TripIndex, data.ChapterIndex));
+                    MarkerClick?.Invoke(this, new MapEventArgs(id, data.Marker, data.TripIndex, data.ChapterIndex));
                 }
                 else
                 {
-                    MarkerClick(this, new MapEventArgs(id, data.Marker, data.EventIndex));
+                    MarkerClick?.Invoke(this, new MapEventArgs(id, data.Marker, data.EventIndex));
                 }
             }
         }

@@ -68,9 +68,10 @@ namespace SportsDriveRecorder.Tests.WebMap
         {
             var map = new Map();
             var clicks = new List<MapEventArgs>();
-            map.MarkerClick += (s, e) => clicks.Add(e);
             map.AddMarker("C3", 35.1, 139.1, "", MarkerType.NORMAL, 1, 2);
             map.AddMarker("E4", 35.2, 139.2, "", MarkerType.EVENT, 4);
+            map.OnClick("C3"); // a click while no one listens is dropped
+            map.MarkerClick += (s, e) => clicks.Add(e);
             var webView = (WebView2)map.Controls[0];
             Start(map);
 
