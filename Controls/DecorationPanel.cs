@@ -132,7 +132,7 @@ namespace Controls{
 		//
 		//枠線のスタイルを変更したら、再描画を指示する
 		//
-		private OutlineStyles OutlineStyle{
+		public OutlineStyles OutlineStyle{
 				get{
 					return outlineStyle;
 				}

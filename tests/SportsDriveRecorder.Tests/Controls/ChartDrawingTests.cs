@@ -79,6 +79,16 @@ namespace SportsDriveRecorder.Tests.Controls
         }
 
         [Fact]
+        public void DecorationPanel_DrawsTheDoubleOutlineItIsSetTo()
+        {
+            var panel = new DecorationPanel { OutlineStyle = DecorationPanel.OutlineStyles.DoubleLine, OutlineColor = Color.Red, BackColor = Color.White };
+            using (Bitmap bmp = Draw(panel, 100, 60))
+            {
+                Assert.Equal(new[] { true, false, true }, new[] { 0, 1, 3 }.Select(i => bmp.GetPixel(i, 30).ToArgb() == Color.Red.ToArgb()));
+            }
+        }
+
+        [Fact]
         public void SpeedMeter_WithNoWidthPaintsNothing()
         {
             var meter = new SpeedMeter { Width = 0 };
