@@ -844,14 +844,15 @@ namespace SportsDriveRecorder.Types
                     finally
                     {
                         // Every GDI handle created above is freed here whether or not the call
-                        // succeeded.
-                        if (hBmp != IntPtr.Zero)
-                        {
-                            NativeMethodes.DeleteObject(hBmp);
-                        }
+                        // succeeded. The memory DC goes first, so the bitmap is no longer
+                        // selected into it when it is deleted.
                         if (shadowDC != IntPtr.Zero)
                         {
                             NativeMethodes.DeleteDC(shadowDC);
+                        }
+                        if (hBmp != IntPtr.Zero)
+                        {
+                            NativeMethodes.DeleteObject(hBmp);
                         }
                         if (graphHDC != IntPtr.Zero)
                         {
