@@ -142,7 +142,13 @@ namespace SportsDriveRecorder.Types
                     }
                     else
                     {
-                        upTime = this.GetPictureData(true).StartTime;
+                        PictureData pictureData = this.GetPictureData(true);
+                        if (pictureData == null)
+                        {
+                            // 画像データを生成できない場合は保持せず、次回に再取得する
+                            return DateTime.MinValue;
+                        }
+                        upTime = pictureData.StartTime;
                     }
 
                     this.startTime = upTime;
@@ -167,7 +173,13 @@ namespace SportsDriveRecorder.Types
                     }
                     else
                     {
-                        tm = this.GetPictureData(true).Video.GetCameraFrames(0, 0, true).TimeStamp;
+                        PictureData pictureData = this.GetPictureData(true);
+                        if (pictureData == null)
+                        {
+                            // 画像データを生成できない場合は保持せず、次回に再取得する
+                            return 0;
+                        }
+                        tm = pictureData.Video.GetCameraFrames(0, 0, true).TimeStamp;
                     }
 
                     this.timeStamp = tm;
@@ -193,7 +205,13 @@ namespace SportsDriveRecorder.Types
                     }
                     else
                     {
-                        tm = this.GetPictureData(true).GetFrameTimeSpan;
+                        PictureData pictureData = this.GetPictureData(true);
+                        if (pictureData == null)
+                        {
+                            // 画像データを生成できない場合は保持せず、次回に再取得する
+                            return 0;
+                        }
+                        tm = pictureData.GetFrameTimeSpan;
                     }
 
                     this.frameTimeSpan = tm;
